@@ -1,0 +1,9 @@
+namespace Coletor.Protocolo
+{
+    /// <summary>
+    /// Adds no fields; only the success or failure parsed by the base class is used.
+    /// </summary>
+    public class RespostaAcessoSubrotina : RespostaBasica
+    {
+    }
+}

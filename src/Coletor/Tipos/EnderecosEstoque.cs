@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace Coletor.Tipos
+{
+    /// <summary>
+    /// Named list type for the stock locations of a product.
+    /// </summary>
+    public class EnderecosEstoque : List<EnderecoEstoque> {}
+}
