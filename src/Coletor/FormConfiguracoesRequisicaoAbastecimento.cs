@@ -1,10 +1,10 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using Coletor.Tipos;
-using Coletor.Configuracoes;
-using Coletor.Protocolo;
-using Coletor.Utils;
+using Tipos;
+using Configuracoes;
+using Protocolo;
+using Utils;
 
 
 namespace Coletor

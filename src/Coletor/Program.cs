@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Forms;
-using Coletor.Formularios;
+using Formularios;
 using Utils;
 
 namespace Coletor

@@ -8,14 +8,14 @@ namespace Protocolo
     public abstract class DespachadorBasico : IDespachador
     {
 
-        protected Utils.Configuracao configuracao;
+        protected Configuracao configuracao;
 
 
         /// <summary>
         /// Setting the configuration immediately runs configurar, which in the socket dispatcher
         /// opens the connection.
         /// </summary>
-        public void atribuirConfiguracoes(Utils.Configuracao configuracao)
+        public void atribuirConfiguracoes(Configuracao configuracao)
         {
             this.configuracao = configuracao;
             configurar();

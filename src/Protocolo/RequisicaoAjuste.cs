@@ -1,6 +1,5 @@
 namespace Protocolo
 {
-	using Comunicacao;
 	using Configuracoes;
 	using Tipos;
 

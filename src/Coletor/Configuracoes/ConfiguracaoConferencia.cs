@@ -1,7 +1,7 @@
 using System;
 using Microsoft.Win32;
 
-namespace Coletor.Configuracoes
+namespace Configuracoes
 {
     /// <summary>
     /// Singleton that mirrors the audit code and id in the registry; each setter writes and flushes

@@ -1,6 +1,6 @@
 using System;
 
-namespace Coletor.Protocolo
+namespace Protocolo
 {
     public class RequisicaoContagemSimples : RequisicaoBasica
     {

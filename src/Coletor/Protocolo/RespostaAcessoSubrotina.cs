@@ -1,4 +1,4 @@
-namespace Coletor.Protocolo
+namespace Protocolo
 {
     /// <summary>
     /// Adds no fields; only the success or failure parsed by the base class is used.

@@ -1,7 +1,7 @@
 using System;
 using System.Globalization;
 
-namespace Coletor.Protocolo
+namespace Protocolo
 {
     public class RespostaConsultaPrecoProduto : RespostaBasica
     {

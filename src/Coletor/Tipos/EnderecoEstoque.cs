@@ -1,6 +1,6 @@
 using System;
 
-namespace Coletor.Tipos
+namespace Tipos
 {
     /// <summary>
     /// One stock location: the local and its address inside that local.

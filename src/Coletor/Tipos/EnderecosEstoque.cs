@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-namespace Coletor.Tipos
+namespace Tipos
 {
     /// <summary>
     /// Named list type for the stock locations of a product.
