@@ -109,16 +109,19 @@ namespace Formularios
 
         /// <summary>
         /// Startup path for configuring the server. The app exits only when the dialog returns
-        /// something other than OK; on OK control returns to the caller and startup continues.
+        /// something other than OK, and then false is returned; on OK it returns true and startup
+        /// continues.
         /// </summary>
-        private void configurar()
+        private bool configurar()
         {
             if (new FormConfiguracao().ShowDialog() != System.Windows.Forms.DialogResult.OK)
             {
                 GUIUtils.Mensagem("Configurações definidas com sucesso. O aplicativo será finalizado." +
                     "Após a finalização reinicie para que as configurações sejam aplicadas");
                 Application.Exit();
+                return false;
             }
+            return true;
         }
 
 
@@ -132,7 +135,11 @@ namespace Formularios
             // connection attempt.
             if (string.IsNullOrEmpty(ConfiguracaoGeral.getInstance().getServidor()))
             {
-                configurar();
+                // Once the application is ending, startup goes no further.
+                if (!configurar())
+                {
+                    return;
+                }
             }
             try
             {
