@@ -31,6 +31,11 @@ namespace Servidor
         private readonly Dictionary<string, double> saldos = new Dictionary<string, double>();
         private readonly List<string> reimpressoes = new List<string>();
         private readonly List<string> requisicoesAbastecimento = new List<string>();
+        private readonly Dictionary<string, double> contagensInventario = new Dictionary<string, double>();
+        private readonly HashSet<string> lotesFechados = new HashSet<string>();
+        private readonly Dictionary<string, double> contagensConferencia = new Dictionary<string, double>();
+        private readonly HashSet<string> conferenciasEncerradas = new HashSet<string>();
+        private readonly Dictionary<string, string> pedidosConferidos = new Dictionary<string, string>();
 
         public Mundo(string arquivo)
         {
@@ -69,6 +74,31 @@ namespace Servidor
             servico(43, 2, c => ok(local(c[0], c[1])[4]));
             servico(44, 3, requisitarAbastecimento);
             servico(45, 3, c => operador(c[0])[6].Split(',').Contains(c[1] + ":" + c[2]) ? "OK" : "ERRO|Acesso negado à subrotina " + c[2]);
+
+            // Inventories.
+            servico(2, 1, c => lista(Registros("inventario").Select(i => i[1]), "Nenhum inventário aberto"));
+            servico(3, 1, c => { string[] i = inventario(c[0]); return ok(i[1], i[3], i[4], i[2]); });
+            servico(5, 4, c => contarInventario(c[0], "1", "", c[1], c[2]));
+            servico(6, 6, c => contarInventario(c[0], c[1], c[2], c[3], c[4]));
+            servico(8, 2, c => { loteAberto(inventario(c[0]), c[1]); return "OK"; });
+            servico(24, 2, c => { lotesFechados.Add(loteAberto(inventario(c[0]), c[1])); return "OK"; });
+            servico(31, 1, naoContados);
+
+            // Incoming goods checks.
+            servico(10, 2, consultarConferencia);
+            servico(11, 5, contarConferencia);
+            servico(13, 2, c => { operador(c[1]); conferenciasEncerradas.Add(conferenciaAberta(c[0])[1]); return "OK"; });
+            servico(14, 2, consultarProdutoConferencia);
+
+            // Outgoing checks of sales (V) and transfer (T) orders.
+            servico(32, 2, c => { pedidoAberto("T", c[0], c[1]); return "OK"; });
+            servico(33, 2, c => { pedidoAberto("V", c[0], c[1]); return "OK"; });
+            servico(34, 4, c => consultarProdutoPedido("T", c));
+            servico(35, 4, c => consultarProdutoPedido("V", c));
+            servico(36, 4, c => encerrarPedido("T", c));
+            servico(37, 4, c => encerrarPedido("V", c));
+            servico(39, 3, c => validarPedido("T", c));
+            servico(40, 3, c => validarPedido("V", c));
         }
 
         /// <summary>
@@ -178,15 +208,90 @@ namespace Servidor
             return string.Join("|", partes);
         }
 
-        private double saldo(string codigoLoja, string codigoLocal, string codigoProduto)
+        private static double total(Dictionary<string, double> totais, string chave)
         {
             double valor;
-            return saldos.TryGetValue(chave(codigoLoja, codigoLocal, codigoProduto), out valor) ? valor : 0;
+            return totais.TryGetValue(chave, out valor) ? valor : 0;
+        }
+
+        private static void somar(Dictionary<string, double> totais, string chave, double quantidade)
+        {
+            totais[chave] = total(totais, chave) + quantidade;
+        }
+
+        private double saldo(string codigoLoja, string codigoLocal, string codigoProduto)
+        {
+            return total(saldos, chave(codigoLoja, codigoLocal, codigoProduto));
         }
 
         private void movimentar(string codigoLoja, string codigoLocal, string codigoProduto, double quantidade)
         {
-            saldos[chave(codigoLoja, codigoLocal, codigoProduto)] = saldo(codigoLoja, codigoLocal, codigoProduto) + quantidade;
+            somar(saldos, chave(codigoLoja, codigoLocal, codigoProduto), quantidade);
+        }
+
+        private string[] inventario(string codigo)
+        {
+            return exigir("inventario", "Inventário não encontrado", codigo);
+        }
+
+        /// <summary>
+        /// Lots are numbers: the client sends "7" for a lot typed as "007", and "001" when the
+        /// inventory asks for no lot.
+        /// </summary>
+        private static string numeroLote(string lote)
+        {
+            int numero;
+            return int.TryParse(lote, out numero) ? numero.ToString() : lote;
+        }
+
+        private string loteAberto(string[] inventario, string lote)
+        {
+            string numero = numeroLote(lote);
+            if (!Registros("lote").Any(l => l[1] == inventario[1] && numeroLote(l[2]) == numero))
+            {
+                throw new Recusa("Lote " + lote + " não encontrado no inventário");
+            }
+            string chaveLote = chave(inventario[1], numero);
+            if (lotesFechados.Contains(chaveLote))
+            {
+                throw new Recusa("Lote " + lote + " já fechado");
+            }
+            return chaveLote;
+        }
+
+        private string[] conferenciaAberta(string numero)
+        {
+            string[] conferencia = exigir("conferencia", "Conferência não encontrada", numero);
+            if (conferenciasEncerradas.Contains(conferencia[1]))
+            {
+                throw new Recusa("Conferência já encerrada");
+            }
+            return conferencia;
+        }
+
+        private string[] produtoDaConferencia(string[] conferencia, string codigoProduto)
+        {
+            string[] p = produto(codigoProduto);
+            if (!Registros("itemconferencia").Any(i => i[1] == conferencia[1] && i[2] == p[1]))
+            {
+                throw new Recusa("Produto não pertence à conferência");
+            }
+            return p;
+        }
+
+        private string[] pedidoAberto(string tipo, string codigoLoja, string numero)
+        {
+            string[] pedido = exigir("pedido", "Pedido não encontrado", tipo, loja(codigoLoja)[1], numero);
+            if (pedidosConferidos.ContainsKey(chave(pedido[1], pedido[2], pedido[3])))
+            {
+                throw new Recusa("Pedido já conferido");
+            }
+            return pedido;
+        }
+
+        private static Dictionary<string, double> itensPedido(string[] pedido)
+        {
+            return pedido[4].Split(',').Select(i => i.Split(':')).ToDictionary(i => i[0], i => double.Parse(i[1], CultureInfo.InvariantCulture));
         }
 
         /// <summary>
@@ -350,6 +455,105 @@ namespace Servidor
             List<KeyValuePair<string[], double>> itens = digitacoes(c[2]);
             requisicoesAbastecimento.Add(l[1] + "|" + c[1] + "|" + c[2]);
             return ok("Requisição de abastecimento " + requisicoesAbastecimento.Count + " gerada com " + itens.Count + " produto(s)");
+        }
+
+        private string contarInventario(string codigoInventario, string contagem, string lote, string codigoProduto, string texto)
+        {
+            string[] i = inventario(codigoInventario);
+            int numero = int.Parse(contagem);
+            if (numero < 1 || numero > 3)
+            {
+                throw new Recusa("Contagem inválida");
+            }
+            if (i[4] == "S")
+            {
+                loteAberto(i, lote);
+            }
+            string[] p = produto(codigoProduto);
+            if (!i[5].Split(',').Contains(p[1]))
+            {
+                throw new Recusa("Produto não pertence ao inventário");
+            }
+            somar(contagensInventario, chave(i[1], numero.ToString(), numeroLote(lote), p[1]), quantidade(texto));
+            return "OK";
+        }
+
+        private string naoContados(string[] c)
+        {
+            string[] i = inventario(c[0]);
+            HashSet<string> contados = new HashSet<string>(contagensInventario.Keys
+                .Where(k => k.StartsWith(i[1] + "|")).Select(k => k.Substring(k.LastIndexOf('|') + 1)));
+            return ok(i[5].Split(',').Where(p => !contados.Contains(p)).Select(p => p + ";" + produto(p)[3]).ToArray());
+        }
+
+        private string consultarConferencia(string[] c)
+        {
+            int campo = c[1] == "L" ? 2 : c[1] == "C" ? 1 : -1;
+            if (campo < 0)
+            {
+                throw new FormatException();
+            }
+            string[] conferencia = Registros("conferencia").FirstOrDefault(r => r[campo].Equals(c[0], StringComparison.OrdinalIgnoreCase));
+            if (conferencia == null)
+            {
+                throw new Recusa("Conferência não encontrada");
+            }
+            conferenciaAberta(conferencia[1]);
+            return ok(conferencia[1], conferencia[3]);
+        }
+
+        private string consultarProdutoConferencia(string[] c)
+        {
+            string[] conferencia = exigir("conferencia", "Conferência não encontrada", c[0]);
+            string[] p = produtoDaConferencia(conferencia, c[1]);
+            return ok(p[3], p[6], p[5], p[8] == "S" && conferencia[3] == "S" ? "S" : "N");
+        }
+
+        private string contarConferencia(string[] c)
+        {
+            string[] conferencia = conferenciaAberta(c[0]);
+            operador(c[1]);
+            string[] p = produtoDaConferencia(conferencia, c[2]);
+            double q = quantidade(c[3]);
+            DateTime validade;
+            if (c[4] != "" && !DateTime.TryParseExact(c[4], "dd/MM/yyyy", CultureInfo.InvariantCulture, DateTimeStyles.None, out validade))
+            {
+                throw new Recusa("Validade inválida");
+            }
+            somar(contagensConferencia, chave(conferencia[1], p[1], c[4]), q);
+            return "OK";
+        }
+
+        private string consultarProdutoPedido(string tipo, string[] c)
+        {
+            string[] pedido = pedidoAberto(tipo, c[0], c[1]);
+            string[] p = produto(c[3]);
+            double pedida;
+            if (!itensPedido(pedido).TryGetValue(p[1], out pedida))
+            {
+                throw new Recusa("Produto não pertence ao pedido");
+            }
+            return ok(p[3], p[6], p[4], numero(pedida), p[1]);
+        }
+
+        /// <summary>
+        /// Fails while an ordered product is missing from the entries, listing them as
+        /// code;description from the second field on.
+        /// </summary>
+        private string validarPedido(string tipo, string[] c)
+        {
+            string[] pedido = pedidoAberto(tipo, c[0], c[1]);
+            HashSet<string> digitados = new HashSet<string>(digitacoes(c[2]).Select(d => d.Key[1]));
+            string[] faltando = itensPedido(pedido).Keys.Where(k => !digitados.Contains(k)).Select(k => k + ";" + produto(k)[3]).ToArray();
+            return faltando.Length == 0 ? "OK" : "ERRO|" + string.Join("|", faltando);
+        }
+
+        private string encerrarPedido(string tipo, string[] c)
+        {
+            string[] pedido = pedidoAberto(tipo, c[0], c[1]);
+            digitacoes(c[3]);
+            pedidosConferidos[chave(pedido[1], pedido[2], pedido[3])] = c[2] + "|" + c[3];
+            return "OK";
         }
 
         #endregion
