@@ -204,9 +204,10 @@ namespace Formularios
 
 		private string getCodigoMotivoAvaria()
 		{
-			// Index 0 is the blank entry added by listar, so it counts as no reason; a disabled
-			// combo also yields an empty code.
-			if (this.cbMotivoAvaria.Enabled && this.cbMotivoAvaria.SelectedIndex > 0)
+			// Index 0 is the blank entry added by listar, so it counts as no reason; disabling the
+			// combo resets it to that entry. Enabled is not read here: this runs while the entry
+			// screen is modal, and Mono then reports the controls of this form as disabled.
+			if (this.cbMotivoAvaria.SelectedIndex > 0)
 				return this.cbMotivoAvaria.Text.Substring(0,3);
 			else
 				return "";
