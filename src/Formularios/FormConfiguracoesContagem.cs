@@ -228,7 +228,7 @@ namespace Formularios
 			// 
 			this.label1.Location = new System.Drawing.Point(13, 10);
 			this.label1.Name = "label1";
-			this.label1.Size = new System.Drawing.Size(56, 14);
+			this.label1.Size = new System.Drawing.Size(56, 21);
 			this.label1.Text = "Nº Lote:";
 			// 
 			// txtLote

@@ -177,7 +177,7 @@ namespace Formularios
 			this.lbSaldo.ForeColor = System.Drawing.SystemColors.Desktop;
 			this.lbSaldo.Location = new System.Drawing.Point(4, 166);
 			this.lbSaldo.Name = "lbSaldo";
-			this.lbSaldo.Size = new System.Drawing.Size(626, 17);
+			this.lbSaldo.Size = new System.Drawing.Size(626, 20);
 			this.lbSaldo.Text = "0.000";
 			// 
 			// txtDescricao
@@ -207,15 +207,15 @@ namespace Formularios
 			this.pnPreco.Controls.Add(this.pnPreco1);
 			this.pnPreco.Location = new System.Drawing.Point(0, 203);
 			this.pnPreco.Name = "pnPreco";
-			this.pnPreco.Size = new System.Drawing.Size(198, 60);
+			this.pnPreco.Size = new System.Drawing.Size(198, 66);
 			// 
 			// pnPreco3
 			// 
 			this.pnPreco3.Controls.Add(this.lbPreco3);
 			this.pnPreco3.Dock = System.Windows.Forms.DockStyle.Top;
-			this.pnPreco3.Location = new System.Drawing.Point(0, 38);
+			this.pnPreco3.Location = new System.Drawing.Point(0, 44);
 			this.pnPreco3.Name = "pnPreco3";
-			this.pnPreco3.Size = new System.Drawing.Size(198, 21);
+			this.pnPreco3.Size = new System.Drawing.Size(198, 22);
 			// 
 			// lbPreco3
 			// 
@@ -223,16 +223,16 @@ namespace Formularios
 			this.lbPreco3.Font = new System.Drawing.Font("Tahoma", 13F, System.Drawing.FontStyle.Regular);
 			this.lbPreco3.Location = new System.Drawing.Point(0, 0);
 			this.lbPreco3.Name = "lbPreco3";
-			this.lbPreco3.Size = new System.Drawing.Size(198, 21);
+			this.lbPreco3.Size = new System.Drawing.Size(198, 22);
 			this.lbPreco3.Text = "10,15";
 			// 
 			// pnPreco2
 			// 
 			this.pnPreco2.Controls.Add(this.lbPreco2);
 			this.pnPreco2.Dock = System.Windows.Forms.DockStyle.Top;
-			this.pnPreco2.Location = new System.Drawing.Point(0, 19);
+			this.pnPreco2.Location = new System.Drawing.Point(0, 22);
 			this.pnPreco2.Name = "pnPreco2";
-			this.pnPreco2.Size = new System.Drawing.Size(198, 19);
+			this.pnPreco2.Size = new System.Drawing.Size(198, 22);
 			// 
 			// lbPreco2
 			// 
@@ -240,7 +240,7 @@ namespace Formularios
 			this.lbPreco2.Font = new System.Drawing.Font("Tahoma", 13F, System.Drawing.FontStyle.Regular);
 			this.lbPreco2.Location = new System.Drawing.Point(0, 0);
 			this.lbPreco2.Name = "lbPreco2";
-			this.lbPreco2.Size = new System.Drawing.Size(198, 19);
+			this.lbPreco2.Size = new System.Drawing.Size(198, 22);
 			this.lbPreco2.Text = "10,15";
 			// 
 			// pnPreco1
@@ -249,7 +249,7 @@ namespace Formularios
 			this.pnPreco1.Dock = System.Windows.Forms.DockStyle.Top;
 			this.pnPreco1.Location = new System.Drawing.Point(0, 0);
 			this.pnPreco1.Name = "pnPreco1";
-			this.pnPreco1.Size = new System.Drawing.Size(198, 19);
+			this.pnPreco1.Size = new System.Drawing.Size(198, 22);
 			// 
 			// lbPreco1
 			// 
@@ -257,7 +257,7 @@ namespace Formularios
 			this.lbPreco1.Font = new System.Drawing.Font("Tahoma", 13F, System.Drawing.FontStyle.Regular);
 			this.lbPreco1.Location = new System.Drawing.Point(0, 0);
 			this.lbPreco1.Name = "lbPreco1";
-			this.lbPreco1.Size = new System.Drawing.Size(198, 19);
+			this.lbPreco1.Size = new System.Drawing.Size(198, 22);
 			this.lbPreco1.Text = "10,15";
 			// 
 			// FormConsultaEstoque
