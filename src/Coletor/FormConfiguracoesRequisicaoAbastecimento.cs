@@ -202,7 +202,10 @@ namespace Coletor
 					digitacaoMultipla.setEditarProdutoNaGrid(true, true);				
 					digitacaoMultipla.setConsiderarQuantidadeJaDigitada(true);
 					digitacaoMultipla.setConsiderarQuantidadeBalanca(false);
-					digitacaoMultipla.ShowDialog();		
+					using (digitacaoMultipla)
+					{
+						digitacaoMultipla.ShowDialog();
+					}
 					
 					focoInicial();						
 				}

@@ -22,15 +22,21 @@ namespace Formularios {
       // When a lot is required the lot settings form comes first; otherwise counting starts
       // directly.
       if(ConfiguracaoContagem.getInstance().getSolicitaLote()) {
-        new FormConfiguracoesContagem().ShowDialog();
+        using (FormConfiguracoesContagem tela = new FormConfiguracoesContagem()) {
+          tela.ShowDialog();
+        }
       }
       else {
-        new FormDigitacaoInventario().ShowDialog();
+        using (FormDigitacaoInventario tela = new FormDigitacaoInventario()) {
+          tela.ShowDialog();
+        }
       }
     }
 
     private void exibirDialogoConfiguracaoDoInventario() {
-      new FormConfiguracoesInventario().ShowDialog();
+      using (FormConfiguracoesInventario tela = new FormConfiguracoesInventario()) {
+        tela.ShowDialog();
+      }
     }
 
     private void IniciarContagem(object sender, EventArgs e) {

@@ -280,7 +280,10 @@ namespace Formularios
                 tela.setTitulo("Ajuste");
                 tela.setSalvarACadaDigitacao(true);
                 tela.setExibirNaoDigitados(false);
-                tela.ShowDialog();
+                using (tela)
+                {
+                    tela.ShowDialog();
+                }
                 focoInicial();
             }
 		}

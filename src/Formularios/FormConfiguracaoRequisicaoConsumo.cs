@@ -269,7 +269,10 @@ namespace Formularios
 				tela.setEventoValidarProduto(new EventoValidarProduto(ValidarProduto));
 				tela.setTitulo("Requisição Consumo");
 				tela.setExibirNaoDigitados(false);
-				tela.ShowDialog();
+				using (tela)
+				{
+					tela.ShowDialog();
+				}
 				focoInicial();
 			}
 		}

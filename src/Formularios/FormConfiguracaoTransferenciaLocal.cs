@@ -332,7 +332,10 @@ namespace Formularios
 				formDigitacaoMultipla.setTitulo("Trans. Locais");
 				// Modal; the scanning form calls back into SalvarDigitacaoDaTransfenciaEntreLocais
 				// and ValidarProduto while it is open.
-				formDigitacaoMultipla.ShowDialog();
+				using (formDigitacaoMultipla)
+				{
+					formDigitacaoMultipla.ShowDialog();
+				}
 				focoInicial();
 			}
 		}

@@ -166,7 +166,9 @@ namespace Formularios {
         Configuracoes.ConfiguracaoConferencia.getInstance().setCodigoConferencia(this.codigoConferencia);
         Configuracoes.ConfiguracaoConferencia.getInstance().setIDConferencia(this.txtID.Text);
 
-        new FormDigitacaoConferencia().ShowDialog();
+        using (FormDigitacaoConferencia tela = new FormDigitacaoConferencia()) {
+          tela.ShowDialog();
+        }
 
         //Reinicio os campos;
         this.txtID.Text = "";

@@ -211,7 +211,10 @@ namespace Formularios
 				// Quantities already entered for a product are added to new entries, which the
 				// quantity callbacks check against the requested maximum.
 				formDigitacao.setConsiderarQuantidadeJaDigitada(true);
-				formDigitacao.ShowDialog();
+				using (formDigitacao)
+				{
+					formDigitacao.ShowDialog();
+				}
 				// The entry screen is modal, so focus is reset only after it closes.
 				focoInicial();
 			}

@@ -136,7 +136,10 @@ namespace Formularios
 				ConfiguracaoContagem.getInstance().setNumeroContagem(cbContagem.SelectedIndex + 1);
 
 				FormDigitacaoInventario formDigitacao = new FormDigitacaoInventario();
-				formDigitacao.ShowDialog();
+				using (formDigitacao)
+				{
+					formDigitacao.ShowDialog();
+				}
 			}
 		}
 

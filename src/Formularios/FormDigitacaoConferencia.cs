@@ -96,7 +96,10 @@ namespace Formularios
 			formControleValidade.setDados(Convert.ToDouble( this.txtQuantidade.Text),
 			                              this.txtDescricao.Text);
 			formControleValidade.setEventoSalvarValidades( new EventoSalvarValidades(this.salvarValidades) );
-			formControleValidade.ShowDialog();
+			using (formControleValidade)
+			{
+				formControleValidade.ShowDialog();
+			}
 		}
 		
 		/// <summary>

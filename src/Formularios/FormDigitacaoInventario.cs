@@ -383,7 +383,10 @@ namespace Formularios
 
         private void btConsultarProduto_Click(object sender, EventArgs e)
         {
-            new FormConsultaProduto().ShowDialog();
+            using (FormConsultaProduto tela = new FormConsultaProduto())
+            {
+                tela.ShowDialog();
+            }
             Utils.GUIUtils.Foco(this.txtCodigo);
         }
 

@@ -88,10 +88,12 @@ namespace Formularios
         public static bool Login()
         {
            
-            FormLogin frmLogin = new FormLogin();
-            DialogResult dialogResult = frmLogin.ShowDialog();
+            using (FormLogin frmLogin = new FormLogin())
+            {
+                DialogResult dialogResult = frmLogin.ShowDialog();
 
-            return (dialogResult == DialogResult.OK);
+                return (dialogResult == DialogResult.OK);
+            }
         }
 
         /// <summary>

@@ -53,7 +53,10 @@ namespace Formularios
 
         private void exibirDialogoConfiguracaoDoServidor()
         {
-            new FormConfiguracao().ShowDialog();
+            using (FormConfiguracao tela = new FormConfiguracao())
+            {
+                tela.ShowDialog();
+            }
         }
 
         /// <summary>
@@ -74,7 +77,10 @@ namespace Formularios
 
         private void consultarProduto(object sender, EventArgs e)
         {
-            new FormConsultaProduto().ShowDialog();
+            using (FormConsultaProduto tela = new FormConsultaProduto())
+            {
+                tela.ShowDialog();
+            }
         }
 
         private void aoPressionarTeclaEsc(object sender, System.Windows.Forms.KeyEventArgs e)
@@ -99,7 +105,10 @@ namespace Formularios
         {
             if (GUIUtils.AcessoAjuste())
             {
-                new FormConfiguracaoAjuste().ShowDialog();
+                using (FormConfiguracaoAjuste tela = new FormConfiguracaoAjuste())
+                {
+                    tela.ShowDialog();
+                }
             }
             else
             {
@@ -110,16 +119,20 @@ namespace Formularios
         /// <summary>
         /// Startup path for configuring the server. The app exits only when the dialog returns
         /// something other than OK, and then false is returned; on OK it returns true and startup
-        /// continues.
+        /// continues. The exit is queued to run once the message loop starts, since an exit made
+        /// while the main form is loading disposes it before it is shown.
         /// </summary>
         private bool configurar()
         {
-            if (new FormConfiguracao().ShowDialog() != System.Windows.Forms.DialogResult.OK)
+            using (FormConfiguracao tela = new FormConfiguracao())
             {
-                GUIUtils.Mensagem("Configurações definidas com sucesso. O aplicativo será finalizado." +
-                    "Após a finalização reinicie para que as configurações sejam aplicadas");
-                Application.Exit();
-                return false;
+                if (tela.ShowDialog() != System.Windows.Forms.DialogResult.OK)
+                {
+                    GUIUtils.Mensagem("Configurações definidas com sucesso. O aplicativo será finalizado." +
+                        "Após a finalização reinicie para que as configurações sejam aplicadas");
+                    this.BeginInvoke(new MethodInvoker(Application.Exit));
+                    return false;
+                }
             }
             return true;
         }
@@ -153,7 +166,8 @@ namespace Formularios
                     }
                     else
                     {
-                        Application.Exit();
+                        // Queued like the exit in configurar, for the same reason.
+                        this.BeginInvoke(new MethodInvoker(Application.Exit));
                     }
                 }
                 else
@@ -172,47 +186,74 @@ namespace Formularios
 
         private void btRequisicaoConsumo_Click(object sender, EventArgs e)
         {            
-            new FormConfiguracaoRequisicaoConsumo().ShowDialog();
+            using (FormConfiguracaoRequisicaoConsumo tela = new FormConfiguracaoRequisicaoConsumo())
+            {
+                tela.ShowDialog();
+            }
         }
 
         private void btTransferenciaLocais_Click(object sender, EventArgs e)
         {
-            new FormConfiguracaoTransferenciaLocal().ShowDialog();
+            using (FormConfiguracaoTransferenciaLocal tela = new FormConfiguracaoTransferenciaLocal())
+            {
+                tela.ShowDialog();
+            }
         }
 
         private void btConferenciaPreco_Click(object sender, EventArgs e)
         {
-            new FormConferenciaPreco().ShowDialog();
+            using (FormConferenciaPreco tela = new FormConferenciaPreco())
+            {
+                tela.ShowDialog();
+            }
         }
 
         private void btConferenciaEntrada_Click(object sender, EventArgs e)
         {                       
-            new FormConfiguracoesConferencia().ShowDialog();
+            using (FormConfiguracoesConferencia tela = new FormConfiguracoesConferencia())
+            {
+                tela.ShowDialog();
+            }
         }
 
         private void btInventario_Click(object sender, EventArgs e)
         {            
-            new FormAcoesInventario().ShowDialog();
+            using (FormAcoesInventario tela = new FormAcoesInventario())
+            {
+                tela.ShowDialog();
+            }
         }
 
         private void btConferenciaSaida_Click(object sender, EventArgs e)
         {            
-            new FormConfiguracoesConferenciaSaida().ShowDialog();
+            using (FormConfiguracoesConferenciaSaida tela = new FormConfiguracoesConferenciaSaida())
+            {
+                tela.ShowDialog();
+            }
         }
 
         private void consultarEstoque(object sender, EventArgs e)
         {
-            new FormConsultaEstoque().ShowDialog();
+            using (FormConsultaEstoque tela = new FormConsultaEstoque())
+            {
+                tela.ShowDialog();
+            }
         }
 
         private void ConsultarEnderecamento(object sender, EventArgs e)
         {
-            new FormConsultaEnderecamento().ShowDialog();
+            using (FormConsultaEnderecamento tela = new FormConsultaEnderecamento())
+            {
+                tela.ShowDialog();
+            }
         }
 
         private void btRequisicaoAbastecimento_Click(object sender, EventArgs e)
         {
-            new FormConfiguracoesRequisicaoAbastecimento().ShowDialog();
+            using (FormConfiguracoesRequisicaoAbastecimento tela = new FormConfiguracoesRequisicaoAbastecimento())
+            {
+                tela.ShowDialog();
+            }
         }
 
     }
