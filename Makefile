@@ -16,8 +16,9 @@ SERVIDOR = stubs/Servidor/bin/Release/net48/Servidor.exe
 build:
 	dotnet build tests/Coletor.Tests.csproj -c Release -v quiet
 
+# The screen tests need a display: where there is none they run under xvfb-run.
 test: build
-	mono "$(XUNIT)" tests/bin/Release/net48/Coletor.Tests.dll -noshadow | awk '{ print } \
+	$(if $(DISPLAY),,xvfb-run -a) mono "$(XUNIT)" tests/bin/Release/net48/Coletor.Tests.dll -noshadow | awk '{ print } \
 		/Total: / { gsub(",", ""); t = $$3; e = $$5; f = $$7; s = $$9 } \
 		END { print t - e - f - s " passed, " e + f " failed" }'
 

@@ -40,7 +40,7 @@ namespace Coletor.Tests
             return resposta.Saldo;
         }
 
-        public void Dispose()
+        public virtual void Dispose()
         {
             servidor.Parar();
         }

@@ -501,6 +501,7 @@ namespace Formularios
 				this.txtDescricao.Text = "";
 				this.lbSaldo.Text = "";
 				this.lbSaldo.ForeColor = Color.Blue;
+				this.pnPreco.Visible = false;
 				GUIUtils.Mensagem("Produto inválido");
 				GUIUtils.Foco(txtCodigo);
 				return false;
@@ -537,11 +538,12 @@ namespace Formularios
 			Application.DoEvents();
 
 			this.txtDescricao.Text = "";
+			this.pnPreco.Visible = false;
 
 			try
 			{			
 				// Stock is queried before prices. A stock failure throws, so the price lookup is
-				// skipped and the price panel keeps whatever state it had.
+				// skipped and the price panel stays hidden.
 				this.realizarConsultaEstoque();
 				this.realizarConsultaPreco();
 			}

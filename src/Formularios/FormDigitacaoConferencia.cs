@@ -104,8 +104,7 @@ namespace Formularios
 		
 		/// <summary>
 		/// Empty code clears description and unit and returns false. After a lookup this returns
-		/// true even when the product was not found or the call threw, so callers go on with the
-		/// previous description and expiry flag.
+		/// false when the product was not found or the call threw, so callers stop there.
 		/// </summary>
 		private bool validarProduto()
 		{
@@ -143,9 +142,11 @@ namespace Formularios
 					else
 					{
 						GUIUtils.Erro(retorno.MensagemErro);
+						return false;
 					}
 				}catch(Exception excecao){
 					GUIUtils.Erro("Não foi possível localizar o produto: " + excecao.Message);
+					return false;
 				}
 			}finally{
 				this.Enabled = true;

@@ -251,8 +251,9 @@ namespace Formularios
                 if (CarregarDadosDoProduto())
                 {   
                     // In unit counting the quantities are locked at 1 and 1, so a valid product
-                    // code is saved at once without visiting the quantity fields.
-                    if (this.cbContagemUnitaria.Checked)
+                    // code is saved at once without visiting the quantity fields, unless a scale
+                    // label has already been saved and the code cleared.
+                    if (this.cbContagemUnitaria.Checked && !string.IsNullOrEmpty(this.txtCodigo.Text))
                     {
                         salvarDigitacao();
                     }
@@ -281,11 +282,15 @@ namespace Formularios
             this.txtCodigo.Text = "";
             this.txtDescricao.Text = "";
             this.txtQuantidadeItens.Text = "1";
-            // In unit counting the package field keeps its locked "1" between saves. Clearing it
-            // would make the next immediate save fail validation.
+            // In unit counting the package field gets back its locked "1" between saves, even
+            // after a scale label has set its weight there.
             if (!this.cbContagemUnitaria.Checked)
             {
                 this.txtQuantidade.Text = "";
+            }
+            else
+            {
+                this.txtQuantidade.Text = "1";
             }
         }
 

@@ -1,0 +1,130 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Configuracoes;
+using Formularios;
+using Xunit;
+
+namespace Coletor.Tests
+{
+    /// <summary>
+    /// The count, check and stock query screens, typed into field by field with Enter as the
+    /// operator does, against the stand-in server. They need a screen: make test runs them
+    /// under xvfb-run where there is none. Every box or screen that opens modally over the
+    /// screen under test is closed at once, and its title is kept in abertas.
+    /// </summary>
+    public class TelasTests : ComServidor
+    {
+        private readonly List<string> abertas = new List<string>();
+        private readonly Timer fechador = new Timer();
+
+        public TelasTests()
+        {
+            DadosSistema.getInstance().setCodigoOperador("ADMIN");
+            fechador.Interval = 50;
+            fechador.Tick += delegate
+            {
+                foreach (Form tela in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                {
+                    abertas.Add(tela.Text);
+                    tela.Close();
+                }
+            };
+            fechador.Start();
+        }
+
+        private static Control Controle(Form tela, string nome)
+        {
+            return tela.Controls.Find(nome, true).Single();
+        }
+
+        /// <summary>Raises one of the control's events, as a key or a click does.</summary>
+        private static void Disparar(Control controle, string evento, EventArgs argumentos)
+        {
+            typeof(Control).GetMethod(evento, BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(controle, new object[] { argumentos });
+        }
+
+        private static void Digitar(Form tela, string campo, string texto)
+        {
+            Control caixa = Controle(tela, campo);
+            caixa.Text = texto;
+            Disparar(caixa, "OnKeyPress", new KeyPressEventArgs('\r'));
+        }
+
+        [Fact]
+        public void Job05_ContagemUnitariaVoltaAUmDepoisDaEtiquetaDeBalanca()
+        {
+            ConfiguracaoContagem contagem = ConfiguracaoContagem.getInstance();
+            contagem.setCodigoInventario("INV002");
+            contagem.setSolicitaLote(true);
+            contagem.setContagemMultipla(true);
+            contagem.setMultiplicaQuantidade(false);
+            contagem.setCodigoLote("1");
+            contagem.setNumeroContagem(1);
+            contagem.setCodigoLoja("000001");
+            using (FormDigitacaoInventario tela = new FormDigitacaoInventario())
+            {
+                tela.Show();
+                Disparar(Controle(tela, "cbContagemUnitaria"), "OnClick", EventArgs.Empty);
+                Digitar(tela, "txtCodigo", "1001");
+                Digitar(tela, "txtCodigo", "2020010012501");
+                Digitar(tela, "txtCodigo", "1003");
+
+                DataTable historico = (DataTable)((DataGrid)Controle(tela, "dgDigitacoes")).DataSource;
+                Assert.Equal(new[] { 1, 1.25, 1 }, historico.Rows.Cast<DataRow>().Select(linha => (double)linha["Quantidade"]));
+                Assert.Empty(abertas);
+            }
+        }
+
+        [Fact]
+        public void Job11_ProdutoForaDaConferenciaFicaNoCodigoSemAbrirAValidade()
+        {
+            ConfiguracaoConferencia.getInstance().setCodigoConferencia(55001);
+            ConfiguracaoConferencia.getInstance().setIDConferencia("LOC-0001");
+            using (FormDigitacaoConferencia tela = new FormDigitacaoConferencia())
+            {
+                tela.Show();
+                Digitar(tela, "txtCodigo", "1002");
+                Digitar(tela, "txtCodigo", "1003");
+                Digitar(tela, "txtQuantidade", "5");
+                Assert.Equal(new[] { "Erro", "Erro" }, abertas);
+
+                Digitar(tela, "txtCodigo", "1001");
+                Digitar(tela, "txtQuantidade", "10");
+                Assert.Equal("", Controle(tela, "txtCodigo").Text);
+                Assert.Equal(2, abertas.Count);
+            }
+        }
+
+        [Fact]
+        public void Job15_PrecosSomemQuandoAConsultaFalha()
+        {
+            using (FormConsultaEstoque tela = new FormConsultaEstoque())
+            {
+                tela.Show();
+                ((ComboBox)Controle(tela, "cbLoja")).SelectedIndex = 0;
+                ((ComboBox)Controle(tela, "cbLocal")).SelectedIndex = 0;
+                Control precos = Controle(tela, "pnPreco");
+
+                Digitar(tela, "txtCodigo", "1001");
+                Assert.True(precos.Visible);
+                Digitar(tela, "txtCodigo", "9999");
+                Assert.False(precos.Visible);
+                Digitar(tela, "txtCodigo", "1001");
+                Digitar(tela, "txtCodigo", "");
+                Assert.False(precos.Visible);
+                Assert.Equal(new[] { "Erro", "Atenção" }, abertas);
+            }
+        }
+
+        public override void Dispose()
+        {
+            fechador.Dispose();
+            base.Dispose();
+        }
+    }
+}
