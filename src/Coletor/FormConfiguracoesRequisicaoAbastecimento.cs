@@ -202,10 +202,7 @@ namespace Coletor
 					digitacaoMultipla.setEditarProdutoNaGrid(true, true);				
 					digitacaoMultipla.setConsiderarQuantidadeJaDigitada(true);
 					digitacaoMultipla.setConsiderarQuantidadeBalanca(false);
-					using (digitacaoMultipla)
-					{
-						digitacaoMultipla.ShowDialog();
-					}
+					GUIUtils.ExibirDialogo(digitacaoMultipla);
 					
 					focoInicial();						
 				}

@@ -22,21 +22,15 @@ namespace Formularios {
       // When a lot is required the lot settings form comes first; otherwise counting starts
       // directly.
       if(ConfiguracaoContagem.getInstance().getSolicitaLote()) {
-        using (FormConfiguracoesContagem tela = new FormConfiguracoesContagem()) {
-          tela.ShowDialog();
-        }
+        GUIUtils.ExibirDialogo(new FormConfiguracoesContagem());
       }
       else {
-        using (FormDigitacaoInventario tela = new FormDigitacaoInventario()) {
-          tela.ShowDialog();
-        }
+        GUIUtils.ExibirDialogo(new FormDigitacaoInventario());
       }
     }
 
     private void exibirDialogoConfiguracaoDoInventario() {
-      using (FormConfiguracoesInventario tela = new FormConfiguracoesInventario()) {
-        tela.ShowDialog();
-      }
+      GUIUtils.ExibirDialogo(new FormConfiguracoesInventario());
     }
 
     private void IniciarContagem(object sender, EventArgs e) {

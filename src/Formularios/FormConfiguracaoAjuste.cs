@@ -280,10 +280,7 @@ namespace Formularios
                 tela.setTitulo("Ajuste");
                 tela.setSalvarACadaDigitacao(true);
                 tela.setExibirNaoDigitados(false);
-                using (tela)
-                {
-                    tela.ShowDialog();
-                }
+                GUIUtils.ExibirDialogo(tela);
                 focoInicial();
             }
 		}

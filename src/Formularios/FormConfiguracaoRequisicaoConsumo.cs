@@ -269,10 +269,7 @@ namespace Formularios
 				tela.setEventoValidarProduto(new EventoValidarProduto(ValidarProduto));
 				tela.setTitulo("Requisição Consumo");
 				tela.setExibirNaoDigitados(false);
-				using (tela)
-				{
-					tela.ShowDialog();
-				}
+				GUIUtils.ExibirDialogo(tela);
 				focoInicial();
 			}
 		}

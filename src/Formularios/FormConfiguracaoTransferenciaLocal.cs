@@ -332,10 +332,7 @@ namespace Formularios
 				formDigitacaoMultipla.setTitulo("Trans. Locais");
 				// Modal; the scanning form calls back into SalvarDigitacaoDaTransfenciaEntreLocais
 				// and ValidarProduto while it is open.
-				using (formDigitacaoMultipla)
-				{
-					formDigitacaoMultipla.ShowDialog();
-				}
+				GUIUtils.ExibirDialogo(formDigitacaoMultipla);
 				focoInicial();
 			}
 		}

@@ -166,9 +166,7 @@ namespace Formularios {
         Configuracoes.ConfiguracaoConferencia.getInstance().setCodigoConferencia(this.codigoConferencia);
         Configuracoes.ConfiguracaoConferencia.getInstance().setIDConferencia(this.txtID.Text);
 
-        using (FormDigitacaoConferencia tela = new FormDigitacaoConferencia()) {
-          tela.ShowDialog();
-        }
+        GUIUtils.ExibirDialogo(new FormDigitacaoConferencia());
 
         //Reinicio os campos;
         this.txtID.Text = "";

@@ -211,10 +211,7 @@ namespace Formularios
 				// Quantities already entered for a product are added to new entries, which the
 				// quantity callbacks check against the requested maximum.
 				formDigitacao.setConsiderarQuantidadeJaDigitada(true);
-				using (formDigitacao)
-				{
-					formDigitacao.ShowDialog();
-				}
+				GUIUtils.ExibirDialogo(formDigitacao);
 				// The entry screen is modal, so focus is reset only after it closes.
 				focoInicial();
 			}

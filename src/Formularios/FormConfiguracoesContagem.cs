@@ -136,10 +136,7 @@ namespace Formularios
 				ConfiguracaoContagem.getInstance().setNumeroContagem(cbContagem.SelectedIndex + 1);
 
 				FormDigitacaoInventario formDigitacao = new FormDigitacaoInventario();
-				using (formDigitacao)
-				{
-					formDigitacao.ShowDialog();
-				}
+				GUIUtils.ExibirDialogo(formDigitacao);
 			}
 		}
 

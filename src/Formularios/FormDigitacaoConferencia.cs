@@ -96,10 +96,7 @@ namespace Formularios
 			formControleValidade.setDados(Convert.ToDouble( this.txtQuantidade.Text),
 			                              this.txtDescricao.Text);
 			formControleValidade.setEventoSalvarValidades( new EventoSalvarValidades(this.salvarValidades) );
-			using (formControleValidade)
-			{
-				formControleValidade.ShowDialog();
-			}
+			GUIUtils.ExibirDialogo(formControleValidade);
 		}
 		
 		/// <summary>

@@ -388,10 +388,7 @@ namespace Formularios
 
         private void btConsultarProduto_Click(object sender, EventArgs e)
         {
-            using (FormConsultaProduto tela = new FormConsultaProduto())
-            {
-                tela.ShowDialog();
-            }
+            GUIUtils.ExibirDialogo(new FormConsultaProduto());
             Utils.GUIUtils.Foco(this.txtCodigo);
         }
 

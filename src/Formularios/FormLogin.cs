@@ -88,12 +88,10 @@ namespace Formularios
         public static bool Login()
         {
            
-            using (FormLogin frmLogin = new FormLogin())
-            {
-                DialogResult dialogResult = frmLogin.ShowDialog();
+            FormLogin frmLogin = new FormLogin();
+            DialogResult dialogResult = GUIUtils.ExibirDialogo(frmLogin);
 
-                return (dialogResult == DialogResult.OK);
-            }
+            return (dialogResult == DialogResult.OK);
         }
 
         /// <summary>

@@ -53,10 +53,7 @@ namespace Formularios
 
         private void exibirDialogoConfiguracaoDoServidor()
         {
-            using (FormConfiguracao tela = new FormConfiguracao())
-            {
-                tela.ShowDialog();
-            }
+            GUIUtils.ExibirDialogo(new FormConfiguracao());
         }
 
         /// <summary>
@@ -77,10 +74,7 @@ namespace Formularios
 
         private void consultarProduto(object sender, EventArgs e)
         {
-            using (FormConsultaProduto tela = new FormConsultaProduto())
-            {
-                tela.ShowDialog();
-            }
+            GUIUtils.ExibirDialogo(new FormConsultaProduto());
         }
 
         private void aoPressionarTeclaEsc(object sender, System.Windows.Forms.KeyEventArgs e)
@@ -105,10 +99,7 @@ namespace Formularios
         {
             if (GUIUtils.AcessoAjuste())
             {
-                using (FormConfiguracaoAjuste tela = new FormConfiguracaoAjuste())
-                {
-                    tela.ShowDialog();
-                }
+                GUIUtils.ExibirDialogo(new FormConfiguracaoAjuste());
             }
             else
             {
@@ -124,15 +115,12 @@ namespace Formularios
         /// </summary>
         private bool configurar()
         {
-            using (FormConfiguracao tela = new FormConfiguracao())
+            if (GUIUtils.ExibirDialogo(new FormConfiguracao()) != System.Windows.Forms.DialogResult.OK)
             {
-                if (tela.ShowDialog() != System.Windows.Forms.DialogResult.OK)
-                {
-                    GUIUtils.Mensagem("Configurações definidas com sucesso. O aplicativo será finalizado." +
-                        "Após a finalização reinicie para que as configurações sejam aplicadas");
-                    this.BeginInvoke(new MethodInvoker(Application.Exit));
-                    return false;
-                }
+                GUIUtils.Mensagem("Configurações definidas com sucesso. O aplicativo será finalizado." +
+                    "Após a finalização reinicie para que as configurações sejam aplicadas");
+                this.BeginInvoke(new MethodInvoker(Application.Exit));
+                return false;
             }
             return true;
         }
@@ -186,74 +174,47 @@ namespace Formularios
 
         private void btRequisicaoConsumo_Click(object sender, EventArgs e)
         {            
-            using (FormConfiguracaoRequisicaoConsumo tela = new FormConfiguracaoRequisicaoConsumo())
-            {
-                tela.ShowDialog();
-            }
+            GUIUtils.ExibirDialogo(new FormConfiguracaoRequisicaoConsumo());
         }
 
         private void btTransferenciaLocais_Click(object sender, EventArgs e)
         {
-            using (FormConfiguracaoTransferenciaLocal tela = new FormConfiguracaoTransferenciaLocal())
-            {
-                tela.ShowDialog();
-            }
+            GUIUtils.ExibirDialogo(new FormConfiguracaoTransferenciaLocal());
         }
 
         private void btConferenciaPreco_Click(object sender, EventArgs e)
         {
-            using (FormConferenciaPreco tela = new FormConferenciaPreco())
-            {
-                tela.ShowDialog();
-            }
+            GUIUtils.ExibirDialogo(new FormConferenciaPreco());
         }
 
         private void btConferenciaEntrada_Click(object sender, EventArgs e)
         {                       
-            using (FormConfiguracoesConferencia tela = new FormConfiguracoesConferencia())
-            {
-                tela.ShowDialog();
-            }
+            GUIUtils.ExibirDialogo(new FormConfiguracoesConferencia());
         }
 
         private void btInventario_Click(object sender, EventArgs e)
         {            
-            using (FormAcoesInventario tela = new FormAcoesInventario())
-            {
-                tela.ShowDialog();
-            }
+            GUIUtils.ExibirDialogo(new FormAcoesInventario());
         }
 
         private void btConferenciaSaida_Click(object sender, EventArgs e)
         {            
-            using (FormConfiguracoesConferenciaSaida tela = new FormConfiguracoesConferenciaSaida())
-            {
-                tela.ShowDialog();
-            }
+            GUIUtils.ExibirDialogo(new FormConfiguracoesConferenciaSaida());
         }
 
         private void consultarEstoque(object sender, EventArgs e)
         {
-            using (FormConsultaEstoque tela = new FormConsultaEstoque())
-            {
-                tela.ShowDialog();
-            }
+            GUIUtils.ExibirDialogo(new FormConsultaEstoque());
         }
 
         private void ConsultarEnderecamento(object sender, EventArgs e)
         {
-            using (FormConsultaEnderecamento tela = new FormConsultaEnderecamento())
-            {
-                tela.ShowDialog();
-            }
+            GUIUtils.ExibirDialogo(new FormConsultaEnderecamento());
         }
 
         private void btRequisicaoAbastecimento_Click(object sender, EventArgs e)
         {
-            using (FormConfiguracoesRequisicaoAbastecimento tela = new FormConfiguracoesRequisicaoAbastecimento())
-            {
-                tela.ShowDialog();
-            }
+            GUIUtils.ExibirDialogo(new FormConfiguracoesRequisicaoAbastecimento());
         }
 
     }

@@ -22,6 +22,18 @@ namespace Utils
             return resultado == DialogResult.Yes;
         }
 
+        /// <summary>
+        /// Shows a screen modally and disposes it once it closes. Under Mono an undisposed screen
+        /// is finalized later with its message boxes still owned by it, and that crashes the program.
+        /// </summary>
+        public static DialogResult ExibirDialogo(Form tela)
+        {
+            using (tela)
+            {
+                return tela.ShowDialog();
+            }
+        }
+
         public static void Foco(Control controle)
         {
             controle.Focus();
