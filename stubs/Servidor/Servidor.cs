@@ -57,6 +57,10 @@ namespace Servidor
             catch (ObjectDisposedException)
             {
             }
+            catch (InvalidOperationException)
+            {
+                // Stopped before the next accept began.
+            }
         }
 
         private void atender(TcpClient cliente)
