@@ -1,5 +1,9 @@
 using System;
 using System.Globalization;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
 using System.Threading;
 using Protocolo;
 using Xunit;
@@ -7,7 +11,7 @@ using Xunit;
 namespace Coletor.Tests
 {
     /// <summary>
-    /// How the client reads replies and writes entries, with no server.
+    /// How the client reads replies and writes entries, with no stand-in server.
     /// </summary>
     public class RespostasTests
     {
@@ -75,6 +79,53 @@ namespace Coletor.Tests
             finally
             {
                 Thread.CurrentThread.CurrentCulture = anterior;
+            }
+        }
+
+        [Fact]
+        public void ConfiguracaoDePrecoComFalhaTrazAMensagem()
+        {
+            RespostaConfiguracoesPreco resposta = new RespostaConfiguracoesPreco();
+            resposta.traduzir("ERRO|Preços não configurados");
+            Assert.False(resposta.Sucesso);
+            Assert.Equal("Preços não configurados", resposta.MensagemErro);
+        }
+
+        /// <summary>
+        /// A reply longer than one read, which arrives in two pieces, is read whole, and the next
+        /// request gets its own reply.
+        /// </summary>
+        [Fact]
+        public void RespostaLongaEmPedacosELidaInteira()
+        {
+            TcpListener ouvinte = new TcpListener(IPAddress.Loopback, 0);
+            ouvinte.Start();
+            string versao = new string('9', 40000);
+            new Thread(() =>
+            {
+                using (TcpClient cliente = ouvinte.AcceptTcpClient())
+                {
+                    NetworkStream fluxo = cliente.GetStream();
+                    StreamReader leitor = new StreamReader(fluxo);
+                    leitor.ReadLine();
+                    byte[] longa = Encoding.UTF8.GetBytes("OK|" + versao + "\r\n");
+                    fluxo.Write(longa, 0, 10);
+                    Thread.Sleep(200);
+                    fluxo.Write(longa, 10, longa.Length - 10);
+                    leitor.ReadLine();
+                    byte[] curta = Encoding.UTF8.GetBytes("OK|2.0\r\n");
+                    fluxo.Write(curta, 0, curta.Length);
+                }
+            }) { IsBackground = true }.Start();
+            try
+            {
+                ProtocoloHelper.definirConfiguracao(new Configuracao("127.0.0.1", ((IPEndPoint)ouvinte.LocalEndpoint).Port));
+                Assert.Equal(versao, ProtocoloHelper.ECO().Versao);
+                Assert.Equal("2.0", ProtocoloHelper.ECO().Versao);
+            }
+            finally
+            {
+                ouvinte.Stop();
             }
         }
 

@@ -90,6 +90,10 @@ namespace Formularios
                     pnPreco3.Visible = resposta1.NumeroDePrecos == 3;
                     pnPreco.Visible = false;
                 }
+                else
+                {
+                    GUIUtils.Erro(resposta1.MensagemErro);
+                }
             }
             catch (Exception ex)
             {

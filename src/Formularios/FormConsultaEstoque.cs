@@ -375,6 +375,10 @@ namespace Formularios
 					pnPreco3.Visible = respostaPreco.NumeroDePrecos == 3;
 					pnPreco.Visible = false;
 				}
+				else
+				{
+					GUIUtils.Erro(respostaPreco.MensagemErro);
+				}
 			}
 			catch(Exception ex)
 			{

@@ -55,9 +55,16 @@ namespace Protocolo
                 conexao.Client.Send(dados, dados.Length, SocketFlags.None);
             }
 			
-            // A single Receive reads at most 32767 bytes even though the buffer is 1 MiB; a reply
-            // split over several packets arrives truncated.
-            int qtd = conexao.Client.Receive(resposta, 32767, SocketFlags.None);
+            // A long reply arrives in several pieces, so reading goes on until the reply's CRLF
+            // has arrived or the server closes the connection.
+            int qtd = 0;
+            int lidos;
+            do
+            {
+                lidos = conexao.Client.Receive(resposta, qtd, resposta.Length - qtd, SocketFlags.None);
+                qtd += lidos;
+            }
+            while (lidos > 0 && !(qtd >= 2 && resposta[qtd - 2] == '\r' && resposta[qtd - 1] == '\n'));
             string retorno = Encoding.UTF8.GetString(resposta, 0, qtd);
 
             if (!retorno.Equals(String.Empty))

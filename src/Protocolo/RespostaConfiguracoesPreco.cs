@@ -56,20 +56,22 @@ namespace Protocolo
         {
             base.traduzir(resposta);
 
-            // Expects at least five fields; a shorter reply throws IndexOutOfRangeException here,
-            // whatever the success flag says.
-            String[] respostas = resposta.Split('|');
+            // Fields are read only on success, which carries five; a failure carries its message.
+            if (Sucesso)
+            {
+                String[] respostas = resposta.Split('|');
 
-            NomePreco1 = respostas[1];
-            NomePreco2 = respostas[2];
-            NomePreco3 = respostas[3];
+                NomePreco1 = respostas[1];
+                NomePreco2 = respostas[2];
+                NomePreco3 = respostas[3];
 
-            NomePreco1 = trucarNome(NomePreco1);
-            NomePreco2 = trucarNome(NomePreco2);
-            NomePreco3 = trucarNome(NomePreco3);
+                NomePreco1 = trucarNome(NomePreco1);
+                NomePreco2 = trucarNome(NomePreco2);
+                NomePreco3 = trucarNome(NomePreco3);
 
-            // Int16.Parse throws on text that is not a number or lies outside the Int16 range.
-            NumeroDePrecos = Int16.Parse(respostas[4]);
+                // Int16.Parse throws on text that is not a number or lies outside the Int16 range.
+                NumeroDePrecos = Int16.Parse(respostas[4]);
+            }
         }
     }
 }
