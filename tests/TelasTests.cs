@@ -1,11 +1,15 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
 using System.Windows.Forms;
 using Configuracoes;
 using Formularios;
+using Protocolo;
 using Xunit;
 
 namespace Coletor.Tests
@@ -55,6 +59,70 @@ namespace Coletor.Tests
             Disparar(caixa, "OnKeyPress", new KeyPressEventArgs('\r'));
         }
 
+        /// <summary>Points the client at a port that took the connection and then closed.</summary>
+        private static void PerderAConexao()
+        {
+            TcpListener fechado = new TcpListener(IPAddress.Loopback, 0);
+            fechado.Start();
+            ProtocoloHelper.definirConfiguracao(new Configuracao("127.0.0.1", ((IPEndPoint)fechado.LocalEndpoint).Port));
+            fechado.Stop();
+        }
+
+        [Fact]
+        public void Job03_SenhaFicaMascarada()
+        {
+            using (FormLogin tela = new FormLogin())
+            {
+                Assert.NotEqual('\0', ((TextBox)Controle(tela, "txtSenha")).PasswordChar);
+            }
+        }
+
+        /// <summary>Store 000003 has a single location, which the screens choose and lock.</summary>
+        [Fact]
+        public void Jobs06_07_15_LocalVoltaASerEscolhidoAoTrocarParaLojaComVariosLocais()
+        {
+            foreach (Form tela in new Form[] { new FormConfiguracaoAjuste(), new FormConfiguracaoTransferenciaLocal(), new FormConsultaEstoque() })
+            {
+                using (tela)
+                {
+                    tela.Show();
+                    ComboBox loja = (ComboBox)Controle(tela, "cbLoja");
+                    Control local = Controle(tela, tela is FormConfiguracaoTransferenciaLocal ? "cbLocalOrigem" : "cbLocal");
+                    loja.SelectedIndex = 2;
+                    Assert.False(local.Enabled);
+                    loja.SelectedIndex = 0;
+                    Assert.True(local.Enabled, tela.Text);
+                }
+            }
+            Assert.Empty(abertas);
+        }
+
+        [Fact]
+        public void Job07_SemMotivosDeAvariaListadosODestinoAindaEEscolhido()
+        {
+            string semMotivos = Path.GetTempFileName();
+            File.WriteAllLines(semMotivos, File.ReadAllLines(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "dados.txt"))
+                .Where(linha => !linha.StartsWith("motivo|")));
+            Servidor.Servidor servidor = new Servidor.Servidor(semMotivos, 0);
+            servidor.Iniciar();
+            try
+            {
+                ProtocoloHelper.definirConfiguracao(new Configuracao("127.0.0.1", servidor.Porta));
+                using (FormConfiguracaoTransferenciaLocal tela = new FormConfiguracaoTransferenciaLocal())
+                {
+                    tela.Show();
+                    ((ComboBox)Controle(tela, "cbLoja")).SelectedIndex = 0;
+                    ((ComboBox)Controle(tela, "cbLocalDestino")).SelectedIndex = 1;
+                    Assert.False(Controle(tela, "cbMotivoAvaria").Enabled);
+                }
+            }
+            finally
+            {
+                servidor.Parar();
+                File.Delete(semMotivos);
+            }
+        }
+
         [Fact]
         public void Job05_ContagemUnitariaVoltaAUmDepoisDaEtiquetaDeBalanca()
         {
@@ -97,6 +165,42 @@ namespace Coletor.Tests
                 Digitar(tela, "txtQuantidade", "10");
                 Assert.Equal("", Controle(tela, "txtCodigo").Text);
                 Assert.Equal(2, abertas.Count);
+            }
+        }
+
+        [Fact]
+        public void Job12_FalhaDeRedeAoConsultarOPedidoViraMensagem()
+        {
+            using (FormConfiguracoesConferenciaSaida tela = new FormConfiguracoesConferenciaSaida())
+            {
+                tela.Show();
+                ((ComboBox)Controle(tela, "cbLoja")).SelectedIndex = 0;
+                PerderAConexao();
+                Digitar(tela, "txtCodigo", "5001");
+                Assert.Equal(new[] { "Erro" }, abertas);
+            }
+        }
+
+        /// <summary>The entry screen closing a transfer, as FormConfiguracaoTransferenciaLocal sets it up.</summary>
+        [Fact]
+        public void Job07_FalhaDeRedeAoEncerrarMantemAsDigitacoes()
+        {
+            using (FormDigitacaoMultipla tela = new FormDigitacaoMultipla())
+            {
+                tela.setEventoValidarProduto(delegate (string produto, ref string codigo, ref string descricao, ref string unidade, ref double quantidade, ref bool balanca, ref string mensagem)
+                {
+                    codigo = produto;
+                    return true;
+                });
+                tela.setEventoSalvarContagem(digitacoes => ProtocoloHelper.EncerrarTransferenciaEntreLocais("000001", "001", "002", "ADMIN", digitacoes, "").Sucesso);
+                tela.Show();
+                Digitar(tela, "txtCodigo", "1001");
+                Digitar(tela, "txtQuantidade", "2");
+                PerderAConexao();
+                Disparar(Controle(tela, "btEncerrar"), "OnClick", EventArgs.Empty);
+
+                Assert.Equal(new[] { "Erro" }, abertas);
+                Assert.Equal(1, ((DataTable)((DataGrid)Controle(tela, "dgDigitacoes")).DataSource).Rows.Count);
             }
         }
 

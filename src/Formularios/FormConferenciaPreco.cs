@@ -157,7 +157,10 @@ namespace Formularios
 
         private void btConsultar_Click(object sender, EventArgs e)
         {
-            realizarConsulta();
+            if (validarLoja() && validarProduto())
+            {
+                realizarConsulta();
+            }
         }
 
         private void limparControles()
@@ -302,7 +305,7 @@ namespace Formularios
 
             if (e.KeyChar == '\r')
             {
-                if (validarProduto())
+                if (validarLoja() && validarProduto())
                 {
                     realizarConsulta();
                 }

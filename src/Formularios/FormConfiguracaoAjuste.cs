@@ -300,6 +300,7 @@ namespace Formularios
 			try
 			{
 				cbLocal.Items.Clear();
+				cbLocal.Enabled = true;
                 Application.DoEvents();
 
                 RespostaListagemLocais resultado = ProtocoloHelper.listarLocais(this.getCodigoLoja());

@@ -255,8 +255,8 @@ namespace Formularios
 				if (respostaListaMotivoAvaria.Sucesso)
 				{
 					// Blank first entry lets the destination handler reset the selection with
-					// SelectedIndex = 0; if the listing fails the combo stays empty and that
-					// assignment throws.
+					// SelectedIndex = 0; if the listing fails the combo stays empty and the handler
+					// leaves it so.
 					this.cbMotivoAvaria.Items.Add("");
 					foreach (string motivoAvaria in respostaListaMotivoAvaria.MotivosAvarias)
 					{
@@ -342,6 +342,7 @@ namespace Formularios
 			try
 			{
 				this.cbLocalOrigem.Items.Clear();
+				this.cbLocalOrigem.Enabled = true;
 				this.cbLocalDestino.Items.Clear();
 
 				// Runs on every store selection change; origin and destination are cleared first
@@ -497,7 +498,8 @@ namespace Formularios
 			}
 			else
 			{
-				this.cbMotivoAvaria.SelectedIndex = 0;
+				if (this.cbMotivoAvaria.Items.Count > 0)
+					this.cbMotivoAvaria.SelectedIndex = 0;
 				this.cbMotivoAvaria.Enabled = false;
 			}
 		}

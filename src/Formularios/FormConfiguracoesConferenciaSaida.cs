@@ -146,13 +146,23 @@ namespace Formularios
 
 			// Index 0 is VENDA and any other index is TRANSFERENCIA; this mapping follows the item
 			// order set in the designer.
-			if (this.cbTipo.SelectedIndex == 0)
+			try
 			{
-				resposta = ProtocoloHelper.ConsultarPedidoVenda(getCodigoLoja(), this.txtCodigo.Text);
+				if (this.cbTipo.SelectedIndex == 0)
+				{
+					resposta = ProtocoloHelper.ConsultarPedidoVenda(getCodigoLoja(), this.txtCodigo.Text);
+				}
+				else
+				{
+					resposta = ProtocoloHelper.ConsultarPedidoTransferencia(getCodigoLoja(), this.txtCodigo.Text);
+				}
 			}
-			else
+			catch (Exception e)
 			{
-				resposta = ProtocoloHelper.ConsultarPedidoTransferencia(getCodigoLoja(), this.txtCodigo.Text);
+				GUIUtils.Erro("Falha ao consultar o pedido: " + e.Message);
+				GUIUtils.Foco(txtCodigo);
+
+				return false;
 			}
 
 			if (!resposta.Sucesso)

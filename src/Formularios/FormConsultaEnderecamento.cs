@@ -146,7 +146,7 @@ namespace Formularios
                     RespostaEnderecamentoEstoque respostaEnderecos = ProtocoloHelper.consultarEnderecosEstoque(getCodigoLoja(), resposta.Codigo);
 
                     // A failed address query leaves the description shown with an empty grid and
-                    // no message.
+                    // its message.
                     if (respostaEnderecos.Sucesso)
                     {
                         for(int i=0; i <= respostaEnderecos.Enderecos.Count-1; i++)
@@ -158,6 +158,10 @@ namespace Formularios
                             row["Endereco"] = respostaEnderecos.Enderecos[i].getEndereco();
                             Enderecos.Rows.Add(row);
                         }
+                    }
+                    else
+                    {
+                        GUIUtils.Erro(respostaEnderecos.MensagemErro);
                     }
                 }
                 else

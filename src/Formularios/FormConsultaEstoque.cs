@@ -415,6 +415,7 @@ namespace Formularios
 			try
 			{
 				this.cbLocal.Items.Clear();
+				this.cbLocal.Enabled = true;
 
 				RespostaListagemLocais resposta = ProtocoloHelper.listarLocais(codigoLoja);
 				if(resposta.Sucesso)

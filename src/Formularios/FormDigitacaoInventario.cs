@@ -423,6 +423,10 @@ namespace Formularios
                 // The lot sent here is the same one used for the counts, including the fallback
                 // "001".
                 RespostaBasica resp = ProtocoloHelper.FecharContagemLote(ConfiguracaoContagem.getInstance().getCodigoInventario(), lote);
+                if (!resp.Sucesso)
+                {
+                    Utils.GUIUtils.Erro(resp.MensagemErro);
+                }
                 return resp.Sucesso;
             }
             catch (Exception ex)

@@ -246,6 +246,7 @@ namespace Formularios
 				codigoProdutoDigitado = "";
 				Utils.GUIUtils.Erro("Evento para validar o produto não definido");
 				Utils.GUIUtils.Foco(txtCodigo);
+				return false;
 			}
 			else
 			{
@@ -543,9 +544,17 @@ namespace Formularios
 				Digitacao item2 = new Digitacao(item["Codigo"].ToString(), double.Parse(item["Quantidade"].ToString()));
 				digitacoes.Add(item2);
 			}
-			if (encerrarDigitacao(digitacoes, validarDigitacao))
+			// A failed request keeps the screen open with its entries, as a refused save does.
+			try
 			{
-				Close();
+				if (encerrarDigitacao(digitacoes, validarDigitacao))
+				{
+					Close();
+				}
+			}
+			catch (Exception ex)
+			{
+				Utils.GUIUtils.Erro("Não foi possível salvar a digitação: " + ex.Message);
 			}
 		}
 

@@ -261,6 +261,7 @@ namespace Formularios
             this.txtSenha.Location = new System.Drawing.Point(0, 63);
             this.txtSenha.MaxLength = 50;
             this.txtSenha.Name = "txtSenha";
+            this.txtSenha.PasswordChar = '*';
             this.txtSenha.Size = new System.Drawing.Size(638, 23);
             this.txtSenha.TabIndex = 24;
             this.txtSenha.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.ValidarSenhaEEfetuarOLogin);

@@ -58,17 +58,25 @@ namespace Formularios
 
         /// <summary>
         /// Click handler of the configuration button; the dialog opens only when
-        /// GUIUtils.AcessoConfiguracao grants access.
+        /// GUIUtils.AcessoConfiguracao grants access. A failed access request is shown, as at
+        /// startup.
         /// </summary>
         private void configurar(object sender, EventArgs e)
         {
-            if (GUIUtils.AcessoConfiguracao())
+            try
             {
-                this.exibirDialogoConfiguracaoDoServidor();
+                if (GUIUtils.AcessoConfiguracao())
+                {
+                    this.exibirDialogoConfiguracaoDoServidor();
+                }
+                else
+                {
+                    GUIUtils.Erro("Acesso negado");
+                }
             }
-            else
+            catch (Exception exe)
             {
-                GUIUtils.Erro("Acesso negado");
+                GUIUtils.Erro(exe.Message);
             }
         }
 
@@ -97,13 +105,20 @@ namespace Formularios
 
         private void btAjuste_Click(object sender, EventArgs e)
         {
-            if (GUIUtils.AcessoAjuste())
+            try
             {
-                GUIUtils.ExibirDialogo(new FormConfiguracaoAjuste());
+                if (GUIUtils.AcessoAjuste())
+                {
+                    GUIUtils.ExibirDialogo(new FormConfiguracaoAjuste());
+                }
+                else
+                {
+                    GUIUtils.Erro("Usuário sem acesso a rotina");
+                }
             }
-            else
+            catch (Exception exe)
             {
-                GUIUtils.Erro("Usuário sem acesso a rotina");
+                GUIUtils.Erro(exe.Message);
             }
         }
 
