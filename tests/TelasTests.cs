@@ -168,6 +168,22 @@ namespace Coletor.Tests
             }
         }
 
+        /// <summary>0.1 + 0.2 is not exactly 0.3 in floating point.</summary>
+        [Fact]
+        public void Job11_ValidadesFracionadasQueSomamOTotalPodemEncerrar()
+        {
+            using (FormControleValidade tela = new FormControleValidade())
+            {
+                tela.setDados(0.3, "2001 - QUEIJO MUSSARELA");
+                tela.Show();
+                Digitar(tela, "txtQuantidade", 0.1.ToString());
+                Disparar(Controle(tela, "dtpValidade"), "OnKeyPress", new KeyPressEventArgs('\r'));
+                Controle(tela, "txtQuantidade").Text = 0.2.ToString();
+                Disparar(Controle(tela, "btSalvar"), "OnClick", EventArgs.Empty);
+                Assert.Equal(new[] { "Pergunta" }, abertas);
+            }
+        }
+
         [Fact]
         public void Job12_FalhaDeRedeAoConsultarOPedidoViraMensagem()
         {

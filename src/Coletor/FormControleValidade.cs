@@ -35,6 +35,8 @@ namespace Coletor
 		private string produto; 
 		private double quantidadeTotal; 
 		private EventoSalvarValidades eventoSalvarValidades;
+		// Sums of fractional quantities differ from the total only by rounding noise far below this.
+		private const double MARGEM = 0.0001;
 
 		protected override void Dispose( bool disposing )
 		{
@@ -297,9 +299,9 @@ namespace Coletor
 
 		private bool QuantidadeTotalAtingida()
 		{
-			// Exact double comparison; fractional parts such as 0.1 + 0.2 may never equal 0.3, so
-			// closing can fail on a correct split.
-			return (this.quantidadeTotal == SomaQuantidades());
+			// Compared with a margin, since fractional parts such as 0.1 + 0.2 never sum to exactly
+			// 0.3.
+			return (Math.Abs(this.quantidadeTotal - SomaQuantidades()) < MARGEM);
 		}
 
 		private double SomaQuantidades()
@@ -370,11 +372,10 @@ namespace Coletor
 
 		private void RealizarInsercao(object sender, System.Windows.Forms.KeyPressEventArgs e)
 		{
-			// The Enter path skips validarQuantidadeMaisQuantidadesDigitadas, so the sum of rows
-			// can exceed the total here.
+			// Enter checks the running sum as the button does, so the rows never exceed the total.
 			if (e.KeyChar == (char) Keys.Enter)
 			{
-				if (validarDados())
+				if (validarDados() && validarQuantidadeMaisQuantidadesDigitadas())
 				{
 					InserirQuantidadeValidade();
 				}
@@ -417,7 +418,7 @@ namespace Coletor
 		{
 			// Example: total 300, rows 100 and 150, typing 60 gives 310 and is refused.
 			double quantidadeTotalEncontrada = (this.SomaQuantidades() + Convert.ToDouble(this.txtQuantidade.Text));
-			if (quantidadeTotalEncontrada > this.quantidadeTotal)
+			if (quantidadeTotalEncontrada - this.quantidadeTotal >= MARGEM)
 			{
 				GUIUtils.Erro("Quantidade total excedida");
 				GUIUtils.Foco(txtQuantidade);
