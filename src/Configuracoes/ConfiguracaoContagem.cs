@@ -53,7 +53,7 @@ namespace Configuracoes {
 
       // First run: create the key and store defaults so later reads find every value.
       if(registro == null) {
-        Registry.LocalMachine.CreateSubKey(REGISTO);
+        Registry.LocalMachine.CreateSubKey(REGISTO).Close();
         registro = Registry.LocalMachine.OpenSubKey(REGISTO, true);
 
         inicializarConfiguracoes();

@@ -28,10 +28,13 @@ namespace Configuracoes {
 
       // First run: create the key and write the defaults.
       if(registro == null) {
-        Registry.LocalMachine.CreateSubKey(REGISTO);
+        Registry.LocalMachine.CreateSubKey(REGISTO).Close();
         registro = Registry.LocalMachine.OpenSubKey(REGISTO, true);
 
         inicializarConfiguracoes();
+      }
+      else {
+        atualizar();
       }
     }
 
@@ -80,7 +83,7 @@ namespace Configuracoes {
     }
 
     public bool produtoConfigurado() {
-      // Assumes produto is set; null is possible only if the stored value itself was null.
+      // produto is loaded by the constructor, whether the key was just created or already there.
       return !produto.Equals("");
     }
 

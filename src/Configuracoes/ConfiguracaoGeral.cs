@@ -52,7 +52,7 @@ namespace Configuracoes
             {
                 // The key is missing on first run, so it is created and then filled with defaults;
                 // an existing key is left unchanged.
-                Registry.LocalMachine.CreateSubKey(REGISTO);
+                Registry.LocalMachine.CreateSubKey(REGISTO).Close();
                 registro = Registry.LocalMachine.OpenSubKey(REGISTO, true);
                 inicializarConfiguracoes();
             }

@@ -40,7 +40,7 @@ namespace Configuracoes
                 // does not exist yet.
                 if (registro == null)
                 {
-                    Registry.LocalMachine.CreateSubKey(REGISTO);
+                    Registry.LocalMachine.CreateSubKey(REGISTO).Close();
                     registro = Registry.LocalMachine.OpenSubKey(REGISTO, true);
                     this.inicializarConfiguracoes();
                 }

@@ -31,7 +31,7 @@ namespace Configuracoes
             
             if (registro == null)
             {
-                Registry.LocalMachine.CreateSubKey(REGISTO);
+                Registry.LocalMachine.CreateSubKey(REGISTO).Close();
                 registro = Registry.LocalMachine.OpenSubKey(REGISTO, true);
                 inicializarConfiguracoes();                
             }            
