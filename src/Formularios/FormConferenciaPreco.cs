@@ -39,8 +39,9 @@ namespace Formularios
         }
 
         /// <summary>
-        /// Fills the store list and sets up the price panels. Failures on either request are
-        /// reported together as a store listing failure, and the form is always enabled again.
+        /// Fills the store list and sets up the price panels. A request that throws is reported as
+        /// a store listing failure, a refused price settings request with its message, and the
+        /// form is always enabled again.
         /// </summary>
         private void configurar()
         {
