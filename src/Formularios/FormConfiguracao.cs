@@ -54,9 +54,9 @@ namespace Formularios {
     }
 
     private void PermitirApenasTeclasNumericas(object sender, KeyPressEventArgs e) {
-      // Accepts digits, backspace (8) and Enter only; Enter must pass so the port box can still
+      // Accepts digits, backspace and Enter only; Enter must pass so the port box can still
       // move focus to the test button.
-      if(!Char.IsNumber(e.KeyChar) && e.KeyChar != 8 && e.KeyChar != '\r') {
+      if(!Char.IsNumber(e.KeyChar) && e.KeyChar != (char)Keys.Back && e.KeyChar != '\r') {
         e.Handled = true;
         return;
       }

@@ -377,7 +377,7 @@ namespace Formularios
 
 		private void cbLoja_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
 		{
-			if ( e.KeyChar == 13 && validarLoja() )
+			if ( e.KeyChar == (char)Keys.Enter && validarLoja() )
             {
                 if (cbLocal.Enabled)
                 {           
@@ -392,7 +392,7 @@ namespace Formularios
 
         private void cbLocal_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
         {
-            if (e.KeyChar == 13 && validarLocal())
+            if (e.KeyChar == (char)Keys.Enter && validarLocal())
             {
               
                 GUIUtils.Foco(cbTipo);                
@@ -406,7 +406,7 @@ namespace Formularios
 
         private void cbTipo_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar == 13)
+            if (e.KeyChar == (char)Keys.Enter)
             {
                 avancar();
             }

@@ -318,7 +318,7 @@ namespace Formularios
 
 		private void cbLoja_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
 		{
-			if (e.KeyChar == 13 && validarLoja())
+			if (e.KeyChar == (char)Keys.Enter && validarLoja())
 			{
 				GUIUtils.Foco(cbSetor);
 			}
@@ -326,7 +326,7 @@ namespace Formularios
 
 		private void cbSetor_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
 		{
-			if (e.KeyChar == 13 && validarSetor())
+			if (e.KeyChar == (char)Keys.Enter && validarSetor())
 			{
 				GUIUtils.Foco(cbTipo);
 			}
@@ -334,7 +334,7 @@ namespace Formularios
 
 		private void cbTipo_KeyPress(object sender, KeyPressEventArgs e)
 		{
-			if (e.KeyChar == 13)
+			if (e.KeyChar == (char)Keys.Enter)
 			{
 				avancar();
 			}

@@ -377,9 +377,8 @@ namespace Formularios
 
 		private void cbLoja_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
 		{
-			// 13 is Enter; it moves to the next enabled field only after the current one
-			// validates.
-			if (e.KeyChar == 13)
+			// Enter moves to the next enabled field only after the current one validates.
+			if (e.KeyChar == (char)Keys.Enter)
 			{
 				if (this.validarLoja())
 				{
@@ -445,7 +444,7 @@ namespace Formularios
 
 		private void cbLocalOrigem_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
 		{
-			if (e.KeyChar == 13)
+			if (e.KeyChar == (char)Keys.Enter)
 			{
 				if (this.validarLocalOrigem())
 				{
@@ -459,7 +458,7 @@ namespace Formularios
 
 		private void cbLocalDestino_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
 		{
-			if (e.KeyChar == 13)
+			if (e.KeyChar == (char)Keys.Enter)
 			{
 				if (this.validarLocalDestino())
 				{
@@ -506,7 +505,7 @@ namespace Formularios
 
 		private void cbMotivoAvaria_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
 		{
-			if (e.KeyChar == 13)
+			if (e.KeyChar == (char)Keys.Enter)
 			{
 				if (this.validarMotivoAvaria())
 				{

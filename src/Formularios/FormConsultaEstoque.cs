@@ -517,7 +517,7 @@ namespace Formularios
 
 		private void cbLocal_KeyPress(object sender, KeyPressEventArgs e)
 		{
-			if(e.KeyChar == 13 && this.validarLocal())
+			if(e.KeyChar == (char)Keys.Enter && this.validarLocal())
 			{
 				GUIUtils.Foco(this.txtCodigo);
 			}

@@ -345,7 +345,7 @@ namespace Formularios
                 salvarDigitacao();
                 return;
             }
-            if (char.IsDigit(e.KeyChar) || ((int)e.KeyChar == 8) || e.KeyChar == '.')
+            if (char.IsDigit(e.KeyChar) || (e.KeyChar == (char)Keys.Back) || e.KeyChar == '.')
             {
                 return;
             }
