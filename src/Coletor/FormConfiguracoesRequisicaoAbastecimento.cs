@@ -170,7 +170,7 @@ namespace Coletor
 
 		private bool validarLoja()
 		{
-			if(string.IsNullOrEmpty(getCodigoLoja().ToString()))
+			if(string.IsNullOrEmpty(getCodigoLoja()))
 			{
 				GUIUtils.Erro("Loja não definida");
 				GUIUtils.Foco(cbLoja);

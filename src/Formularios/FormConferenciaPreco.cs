@@ -134,7 +134,7 @@ namespace Formularios
 
         private bool validarLoja()
         {
-            if (string.IsNullOrEmpty(getCodigoLoja().ToString()))
+            if (string.IsNullOrEmpty(getCodigoLoja()))
             {
                 GUIUtils.Erro("Loja não definida");
                 GUIUtils.Foco(cbLoja);

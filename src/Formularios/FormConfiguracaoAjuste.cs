@@ -182,7 +182,7 @@ namespace Formularios
         {
             if (cbTipo.SelectedIndex >= 0)
             {
-                return cbTipo.Text.ToString().Substring(0,2);
+                return cbTipo.Text.Substring(0,2);
             }           
             return "";
         }
@@ -217,7 +217,7 @@ namespace Formularios
                 {
                     foreach (string tipo in respostaTipos.Tipos)
                     {
-                         cbTipo.Items.Add(tipo.ToString());
+                         cbTipo.Items.Add(tipo);
                     }
                 }
 			}

@@ -272,7 +272,7 @@ namespace Formularios
 
 		private bool validarLoja()
 		{
-			if (this.getCodigoLoja().ToString().Equals(string.Empty))
+			if (this.getCodigoLoja().Equals(string.Empty))
 			{
 				GUIUtils.Erro("Loja não definida");
 				GUIUtils.Foco(this.cbLoja);
@@ -283,7 +283,7 @@ namespace Formularios
 
 		private bool validarLocalOrigem()
 		{
-			if (this.getCodigoLocalOrigem().ToString().Equals(string.Empty))
+			if (this.getCodigoLocalOrigem().Equals(string.Empty))
 			{
 				GUIUtils.Erro("Local de origem não definido");
 				GUIUtils.Foco(this.cbLocalOrigem);
@@ -294,13 +294,13 @@ namespace Formularios
 
 		private bool validarLocalDestino()
 		{
-			if (this.getCodigoLocalDestino().ToString().Equals(string.Empty))
+			if (this.getCodigoLocalDestino().Equals(string.Empty))
 			{
 				GUIUtils.Erro("Local de destino não definido");
 				GUIUtils.Foco(this.cbLocalDestino);
 				return false;
 			}
-			else if (this.getCodigoLocalDestino().ToString().Equals(this.getCodigoLocalOrigem().ToString()))
+			else if (this.getCodigoLocalDestino().Equals(this.getCodigoLocalOrigem()))
 			{
 				GUIUtils.Erro("Local de destino não pode ser igual ao local de origem");
 				GUIUtils.Foco(this.cbLocalDestino);

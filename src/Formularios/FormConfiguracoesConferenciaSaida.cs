@@ -108,7 +108,7 @@ namespace Formularios
 
 		private bool validarLoja()
 		{
-			if (string.IsNullOrEmpty(this.getCodigoLoja().ToString()))
+			if (string.IsNullOrEmpty(this.getCodigoLoja()))
 			{
 				GUIUtils.Erro("Loja não definida");
 				GUIUtils.Foco(cbLoja);
@@ -121,7 +121,7 @@ namespace Formularios
 
 		private bool validarTipo()
 		{
-			if (string.IsNullOrEmpty(getCodigoTipo().ToString()))
+			if (string.IsNullOrEmpty(getCodigoTipo()))
 			{
 				GUIUtils.Erro("Tipo não definido");
 				GUIUtils.Foco(cbTipo);
@@ -178,7 +178,7 @@ namespace Formularios
 
 		private bool validarCodigo()
 		{
-			if (string.IsNullOrEmpty(getCodigoTipo().ToString()))
+			if (string.IsNullOrEmpty(getCodigoTipo()))
 			{
 				GUIUtils.Erro("Tipo não definido");
 				GUIUtils.Foco(cbTipo);

@@ -199,7 +199,7 @@ namespace Formularios
         /// <returns></returns>
         private bool validarLoja()
         {
-            if (string.IsNullOrEmpty(getCodigoLoja().ToString()))
+            if (string.IsNullOrEmpty(getCodigoLoja()))
             {
                 GUIUtils.Erro("Loja não definida");
                 GUIUtils.Foco(cbLoja);

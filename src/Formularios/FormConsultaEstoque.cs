@@ -475,7 +475,7 @@ namespace Formularios
 
 		private bool validarLoja()
 		{
-			if(string.IsNullOrEmpty(this.getCodigoLoja().ToString()))
+			if(string.IsNullOrEmpty(this.getCodigoLoja()))
 			{
 				GUIUtils.Erro("Loja não definida");
 				GUIUtils.Foco(this.cbLoja);
@@ -487,7 +487,7 @@ namespace Formularios
 		
 		private bool validarLocal()
 		{
-			if(string.IsNullOrEmpty(this.getCodigoLocal().ToString()))
+			if(string.IsNullOrEmpty(this.getCodigoLocal()))
 			{
 				GUIUtils.Erro("Local não definido");
 				GUIUtils.Foco(this.cbLocal);

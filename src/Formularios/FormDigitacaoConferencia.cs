@@ -64,8 +64,7 @@ namespace Formularios
 						RespostaBasica resposta = ProtocoloHelper.contagemConferenciaValidade(codigoConferencia,
 						                                                                      this.codigoConferente,
 						                                                                      this.txtCodigo.Text,
-						                                                                      Convert.ToDouble(
-						                                                                      	controleValidade.getQuantidade()),
+						                                                                      controleValidade.getQuantidade(),
 						                                                                      controleValidade.getValidade());
 						Application.DoEvents();
 						if(!resposta.Sucesso)

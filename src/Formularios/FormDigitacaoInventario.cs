@@ -206,19 +206,18 @@ namespace Formularios
             { 
                 // Application.DoEvents before and after the lookup lets the screen repaint around
                 // the blocking request.
-                IResposta resp = ProtocoloHelper.consultarProdutos(this.txtCodigo.Text, codigoLoja, getTipoUnidade());                
+                RespostaConsultaProduto resp = ProtocoloHelper.consultarProdutos(this.txtCodigo.Text, codigoLoja, getTipoUnidade());                
                 Application.DoEvents();
                 if (resp.Sucesso)
                 {
-                    RespostaConsultaProduto respProdutos = (RespostaConsultaProduto)resp;                    
-                    this.txtDescricao.Text = respProdutos.Descricao;
+                    this.txtDescricao.Text = resp.Descricao;
                     // A scale product with a positive quantity is saved straight away. The
                     // quantity read from the back office becomes the package count, with 1 item
                     // per package. Even when that save fails validation or the request fails, this
                     // method still returns true, because the lookup itself succeeded.
-                    if (respProdutos.Balanca && respProdutos.Quantidade > 0)
+                    if (resp.Balanca && resp.Quantidade > 0)
                     {
-                        this.txtQuantidade.Text = respProdutos.Quantidade.ToString();
+                        this.txtQuantidade.Text = resp.Quantidade.ToString();
                         this.txtQuantidadeItens.Text = "1";
                         salvarDigitacao();
                     }

@@ -504,8 +504,8 @@ namespace Formularios
 					foreach (ProdutoNaoContado item in naoDigitados)
 					{
 						DataRow dataRow = NaoDigitados.NewRow();
-						dataRow["Codigo"] = item.getCodigo().ToString();
-						dataRow["Descricao"] = item.getDescricao().ToString();
+						dataRow["Codigo"] = item.getCodigo();
+						dataRow["Descricao"] = item.getDescricao();
 						NaoDigitados.Rows.Add(dataRow);
 					}
 					// Index 2 is the "Não digitados" tab.
