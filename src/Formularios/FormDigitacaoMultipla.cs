@@ -142,7 +142,7 @@ namespace Formularios
 
 		public void setTitulo(string titulo)
 		{
-			base.Text = titulo;
+			this.Text = titulo;
 		}
 
 		public void setSalvarACadaDigitacao(bool salvarACadaDigitacao)
@@ -197,16 +197,16 @@ namespace Formularios
 				{
 					// Returns 0 unless considerarQuantidadeJaDigitada is set, so the field is
 					// prefilled only with both options on.
-					double num = ColetarQuantidadeJaDigitada(codigoProdutoDigitado);
-					if (num > 0.0)
+					double quantidadeJaDigitada = ColetarQuantidadeJaDigitada(codigoProdutoDigitado);
+					if (quantidadeJaDigitada > 0.0)
 					{
 						if (cbContagemUnitaria.Checked)
 						{
 							// In unit counting, a scan adds one to what is already counted, e.g. 3
 							// already in the list shows as 4.
-							num += 1.0;
+							quantidadeJaDigitada += 1.0;
 						}
-						txtQuantidade.Text = Convert.ToString(num);
+						txtQuantidade.Text = Convert.ToString(quantidadeJaDigitada);
 					}
 				}
 				// Unit counting saves right after the code is accepted, with no stop at the
@@ -253,7 +253,7 @@ namespace Formularios
 				string codigoProduto = "";
 				string descricao = "";
 				string unidade = "";
-				bool fracionado = false;
+				bool balanca = false;
 				double quantidadeBalanca = 0.0;
 				string msgErro = "";
 				// Cleared before the call, so a failed or throwing lookup leaves no code from a
@@ -266,12 +266,12 @@ namespace Formularios
 					// The handler returns the resolved product code, which may differ from the
 					// typed text, and that code is what gets stored.
 					if (eventoValidarProduto(txtCodigo.Text, ref codigoProduto, ref descricao, ref unidade, 
-						ref quantidadeBalanca, ref fracionado, ref msgErro))
+						ref quantidadeBalanca, ref balanca, ref msgErro))
 					{
 						codigoProdutoDigitado = codigoProduto;
 						txtDescricao.Text = descricao;
 						txtUnidade.Text = unidade;
-						if (fracionado)
+						if (balanca)
 						{
 							lbTipoQuantidade.Text = "Peso:";
 							// A weighed item that already carries its weight is saved at once,
@@ -373,7 +373,7 @@ namespace Formularios
 			try
 			{
 				// Only checks that the text parses. The value is read again below.
-				_ = Convert.ToDouble(controle.Text);
+				Convert.ToDouble(controle.Text);
 			}
 			catch
 			{
@@ -392,8 +392,8 @@ namespace Formularios
 				string msgErro = "";
 				// The amount already in the list, or 0 when that option is off, is passed so the
 				// caller can check totals.
-				double num = ColetarQuantidadeJaDigitada(codigoProdutoDigitado);
-				if (!eventoValidarQuantidade(txtCodigo.Text, Convert.ToDouble(controle.Text), num, ref msgErro))
+				double quantidadeJaDigitada = ColetarQuantidadeJaDigitada(codigoProdutoDigitado);
+				if (!eventoValidarQuantidade(txtCodigo.Text, Convert.ToDouble(controle.Text), quantidadeJaDigitada, ref msgErro))
 				{
 					Utils.GUIUtils.Erro(msgErro);
 					Utils.GUIUtils.Foco(txtQuantidade);
@@ -417,19 +417,18 @@ namespace Formularios
 		/// </summary>
 		private double ColetarQuantidadeJaDigitada(string codigoProduto)
 		{
-			double num = 0.0;
+			double quantidade = 0.0;
 			if (considerarQuantidadeJaDigitada)
 			{
-				DataRowCollection rows = Dados.Rows;
-				foreach (DataRow item in rows)
+				foreach (DataRow item in Dados.Rows)
 				{
 					if (Convert.ToInt64(item["Codigo"]) == Convert.ToInt64(codigoProduto))
 					{
-						num += double.Parse(item["Quantidade"].ToString());
+						quantidade += double.Parse(item["Quantidade"].ToString());
 					}
 				}
 			}
-			return num;
+			return quantidade;
 		}
 
 		/// <summary>
@@ -438,8 +437,7 @@ namespace Formularios
 		/// </summary>
 		private bool AlterarProdutoJaDigitado(string codigoProduto, double novaQuantidade)
 		{
-			DataRowCollection rows = Dados.Rows;
-			foreach (DataRow item in rows)
+			foreach (DataRow item in Dados.Rows)
 			{
 				if (Convert.ToInt64(item["Codigo"]) == Convert.ToInt64(codigoProduto))
 				{
@@ -452,8 +450,7 @@ namespace Formularios
 
 		private bool ProdutoExisteNaDigitacao(string codigoProduto)
 		{
-			DataRowCollection rows = Dados.Rows;
-			foreach (DataRow item in rows)
+			foreach (DataRow item in Dados.Rows)
 			{
 				if (Convert.ToInt64(item["Codigo"]) == Convert.ToInt64(codigoProduto))
 				{
@@ -480,8 +477,7 @@ namespace Formularios
 			if (salvarACadaDigitacao)
 			{
 				Digitacoes digitacoes = new Digitacoes();
-				Digitacao item = new Digitacao(codigo, quantidade);
-				digitacoes.Add(item);
+				digitacoes.Add(new Digitacao(codigo, quantidade));
 				// Per-entry saving sends only this one item and skips the check for products not
 				// counted.
 				encerrarDigitacao(digitacoes, false);
@@ -541,8 +537,7 @@ namespace Formularios
 			{
 				// The quantity goes through text and back to double because the row value is read
 				// as an object.
-				Digitacao item2 = new Digitacao(item["Codigo"].ToString(), double.Parse(item["Quantidade"].ToString()));
-				digitacoes.Add(item2);
+				digitacoes.Add(new Digitacao(item["Codigo"].ToString(), double.Parse(item["Quantidade"].ToString())));
 			}
 			// A failed request keeps the screen open with its entries, as a refused save does.
 			try
@@ -572,7 +567,6 @@ namespace Formularios
 		{
 			if (dgDigitacoes.CurrentRowIndex > -1)
 			{
-				_ = Dados.Rows[dgDigitacoes.CurrentRowIndex];
 				if (Utils.GUIUtils.Pergunta("Deseja remover o produto selecionado?"))
 				{
 					Dados.Rows.RemoveAt(dgDigitacoes.CurrentRowIndex);
@@ -677,7 +671,7 @@ namespace Formularios
 			this.Dados.BeginInit();
 			this.tbNaoDigitados.SuspendLayout();
 			this.NaoDigitados.BeginInit();
-			base.SuspendLayout();
+			this.SuspendLayout();
 			this.tcDigitacao.Controls.Add(this.tbDigitacao);
 			this.tcDigitacao.Controls.Add(this.tbItensDigitacao);
 			this.tcDigitacao.Controls.Add(this.tbNaoDigitados);
@@ -894,24 +888,24 @@ namespace Formularios
 			this.dataGridTextBoxColumn2.HeaderText = "Descrição";
 			this.dataGridTextBoxColumn2.MappingName = "Descricao";
 			this.dataGridTextBoxColumn2.Width = 200;
-			base.AutoScaleDimensions = new System.Drawing.SizeF(96f, 96f);
-			base.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
-			base.AutoScroll = true;
-			base.ClientSize = new System.Drawing.Size(638, 455);
-			base.Controls.Add(this.tcDigitacao);
-			base.KeyPreview = true;
-			base.MaximizeBox = false;
-			base.MinimizeBox = false;
-			base.Name = "FormDigitacaoMultipla";
+			this.AutoScaleDimensions = new System.Drawing.SizeF(96f, 96f);
+			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
+			this.AutoScroll = true;
+			this.ClientSize = new System.Drawing.Size(638, 455);
+			this.Controls.Add(this.tcDigitacao);
+			this.KeyPreview = true;
+			this.MaximizeBox = false;
+			this.MinimizeBox = false;
+			this.Name = "FormDigitacaoMultipla";
 			this.Text = "Digitação";
-			base.WindowState = System.Windows.Forms.FormWindowState.Maximized;
+			this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
 			this.tcDigitacao.ResumeLayout(false);
 			this.tbDigitacao.ResumeLayout(false);
 			this.tbItensDigitacao.ResumeLayout(false);
 			this.Dados.EndInit();
 			this.tbNaoDigitados.ResumeLayout(false);
 			this.NaoDigitados.EndInit();
-			base.ResumeLayout(false);
+			this.ResumeLayout(false);
 		}
 	}
 }
