@@ -319,7 +319,7 @@ namespace Coletor
 			if (validarQuantidade())
 			{
 				// Checks only the single entry against the total; the running sum is checked
-				// separately, and only on the button path.
+				// separately.
 				if (Convert.ToDouble(txtQuantidade.Text) > quantidadeTotal)
 				{
 					GUIUtils.Erro("Quantidade ultrapassa limite");
@@ -469,7 +469,6 @@ namespace Coletor
 			// -1 means no row is selected.
 			if (dgValidades.CurrentRowIndex > -1)
 			{
-				DataRow LinhaApagar = Validades.Rows[dgValidades.CurrentRowIndex];
 				if (GUIUtils.Pergunta("Deseja remover o registro selecionado?"))
 				{
 					Validades.Rows.RemoveAt(dgValidades.CurrentRowIndex);
