@@ -24,7 +24,7 @@ namespace Formularios
         private int contagem;
         private bool solicitaLote;
         private bool contagemMultipla;
-        private bool multiplaContagem;
+        private bool multiplicaQuantidade;
         #endregion
 
         #region [ Componentes ]
@@ -73,7 +73,7 @@ namespace Formularios
             codigoInventario = ConfiguracaoContagem.getInstance().getCodigoInventario();
             solicitaLote = ConfiguracaoContagem.getInstance().getSolicitaLote();
             contagemMultipla = ConfiguracaoContagem.getInstance().getContagemMultipla();
-            multiplaContagem = ConfiguracaoContagem.getInstance().getMultiplicaQuantidade();
+            multiplicaQuantidade = ConfiguracaoContagem.getInstance().getMultiplicaQuantidade();
 
             // Without a lot prompt, multi-round counting still needs a lot for contagemMultipla,
             // so it falls back to the fixed lot "001". In every other case the lot comes from the
@@ -138,7 +138,7 @@ namespace Formularios
                 // The items-per-package field can only be edited when quantity multiplication is
                 // configured. Otherwise the "1" set by limparControles keeps the total equal to
                 // the package count.
-                this.txtQuantidadeItens.Enabled = multiplaContagem;
+                this.txtQuantidadeItens.Enabled = multiplicaQuantidade;
                 this.btFecharLote.Visible = solicitaLote;
                 limparControles();
             }
