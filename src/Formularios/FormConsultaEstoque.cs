@@ -599,7 +599,7 @@ namespace Formularios
 			this.pnPreco.Visible = false;
 			this.lbPreco1.Text = "";
 			this.lbPreco2.Text = "";
-			this.lbPreco2.Text = "";
+			this.lbPreco3.Text = "";
 
 			RespostaConsultaPrecoProduto resposta = ProtocoloHelper.consultarProdutoConferenciaPreco(this.getCodigoLoja(), this.txtCodigo.Text);
 			if (resposta.Sucesso)
