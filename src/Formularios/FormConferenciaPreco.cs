@@ -75,25 +75,23 @@ namespace Formularios
                     }
                 }
 
-                RespostaConfiguracoesPreco resposta1;
-                
-                resposta1 = ProtocoloHelper.configuracoesDoPreco();
+                RespostaConfiguracoesPreco respostaPreco = ProtocoloHelper.configuracoesDoPreco();
 
-                if (resposta1.Sucesso)
+                if (respostaPreco.Sucesso)
                 {
-                    NomePreco1 = resposta1.NomePreco1;
-                    NomePreco2 = resposta1.NomePreco2;
-                    NomePreco3 = resposta1.NomePreco3;
+                    NomePreco1 = respostaPreco.NomePreco1;
+                    NomePreco2 = respostaPreco.NomePreco2;
+                    NomePreco3 = respostaPreco.NomePreco3;
                     pnPreco1.Visible = true;
                     // Panels 2 and 3 appear only when the server reports at least two or exactly
                     // three prices; panel 1 is always shown.
-                    pnPreco2.Visible = resposta1.NumeroDePrecos >= 2;
-                    pnPreco3.Visible = resposta1.NumeroDePrecos == 3;
+                    pnPreco2.Visible = respostaPreco.NumeroDePrecos >= 2;
+                    pnPreco3.Visible = respostaPreco.NumeroDePrecos == 3;
                     pnPreco.Visible = false;
                 }
                 else
                 {
-                    GUIUtils.Erro(resposta1.MensagemErro);
+                    GUIUtils.Erro(respostaPreco.MensagemErro);
                 }
             }
             catch (Exception ex)
